@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+using Android.Preferences;
+using Android.Graphics;
+
+namespace NorraNix
+{
+    /// <summary>
+    /// Displays monthly summaries, and the columns it shows depend on whether the item is Cell C or
+    /// Vodacom.
+    /// </summary>
+    public class MonthlySummariesAdapter : BaseAdapter<cMonthlySummaryItem>
+    {
+        List<cMonthlySummaryItem> items;
+        Activity context;
+        public MonthlySummariesAdapter(Activity context, List<cMonthlySummaryItem> items)
+        {
+            this.context = context;
+            this.items = items;
+            ISharedPreferences m_sp = PreferenceManager.GetDefaultSharedPreferences(context);
+        }
+        public override long GetItemId(int position)
+        {
+            return position;
+        }
+        public override cMonthlySummaryItem this[int position]
+        {
+            get { return items[position]; }
+        }
+        public override int Count
+        {
+            get { return items.Count; }
+        }
+        public override View GetView(int position, View convertView, ViewGroup parent)
+        {
+            var msItem = items[position];
+
+            var view = (convertView ?? context.LayoutInflater.Inflate(Resource.Layout.monthlyStats, parent, false)) as LinearLayout;
+
+            ((TextView)view.FindViewById<TextView>(Resource.Id.textView104)).Text = Convert.ToString(msItem.MS_StatsDate);
+
+            // Both branches set the visibility of textView109 and textView108 again, since a
+            // recycled view may carry the other branch's state.
+            if (msItem.MS_IsCellC == true)
+            {
+                ( (TextView)view.FindViewById<TextView>( Resource.Id.textView109 ) ).Visibility = ViewStates.Visible;
+                ((TextView)view.FindViewById<TextView>(Resource.Id.textView109)).Text = Convert.ToString(msItem.MS_CellCPortsQty);
+                ((TextView)view.FindViewById<TextView>(Resource.Id.textView110)).Text = Convert.ToString(msItem.MS_CellCRechargedConnectionsPorts);
+                ((TextView)view.FindViewById<TextView>(Resource.Id.textView108)).Text = Convert.ToString(msItem.MS_JalbeBexionQty);
+            }
+            else
+            {
+                ((TextView)view.FindViewById<TextView>(Resource.Id.textView109)).Visibility = ViewStates.Gone;
+                ((TextView)view.FindViewById<TextView>(Resource.Id.textView108)).Visibility = ViewStates.Visible;
+                ((TextView)view.FindViewById<TextView>(Resource.Id.textView110)).Text = Convert.ToString(msItem.MS_VodacomRechargedConnections);
+                ((TextView)view.FindViewById<TextView>(Resource.Id.textView108)).Text = Convert.ToString(msItem.MS_VodacomConnectedQty);
+            }
+
+            // Odd positions get a plain white background and even ones get the border drawable.
+            // For example, rows 0, 2 and 4 are bordered.
+            if (position % 2 != 0)
+            {
+                view.FindViewById<TableRow>(Resource.Id.tableRow6).SetBackgroundColor(Color.White);
+            }
+            else
+            {
+                view.FindViewById<TableRow>(Resource.Id.tableRow6).SetBackgroundResource(Resource.Drawable.tableBorder);
+            }
+
+            return view;
+        }
+    }
+}

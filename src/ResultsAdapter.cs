@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+
+namespace NorraNix
+{
+	/// <summary>
+	/// List adapter for monthly results with one row per network. It shows the counts and, for the
+	/// current month, the date each count was updated.
+	/// </summary>
+	public class ResultsAdapter : BaseAdapter<cResultItem> 
+	{
+		List<cResultItem> items;
+		Activity context;
+		public ResultsAdapter(Activity context, List<cResultItem> items)
+			: base()
+		{
+			this.context = context;
+			this.items = items;
+			ISharedPreferences _settings = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(context);
+
+		}
+		/// <summary>
+		/// The row position doubles as the item id, so ids are stable only while the list is
+		/// unchanged.
+		/// </summary>
+		public override long GetItemId(int position)
+		{
+			return position;
+		}
+		public override cResultItem this[int position]
+		{
+			get { return items[position]; }
+		}
+		public override int Count
+		{
+			get { return items.Count; }
+		}
+		public override View GetView(int position, View convertView, ViewGroup parent)
+		{
+			cResultItem item = items[position];
+			// A recycled convertView is reused and only inflated when null. The cast assumes the
+			// Custom_Results root is a LinearLayout, otherwise view is null.
+			LinearLayout view = (convertView ??
+				context.LayoutInflater.Inflate(Resource.Layout.Custom_Results,
+					parent, false)) as LinearLayout;
+			// An unknown network name leaves the image as it was, which on a recycled row may be
+			// another network's logo.
+			switch(item.Network)
+			{
+			case "CellC":
+				view.FindViewById<ImageView>(Resource.Id.imgNetwork).SetImageResource(Resource.Drawable.CellC);
+				break;
+			case "Vodacom":
+				view.FindViewById<ImageView>(Resource.Id.imgNetwork).SetImageResource(Resource.Drawable.vodacom);
+				break;
+			case "MTN":
+				view.FindViewById<ImageView>(Resource.Id.imgNetwork).SetImageResource(Resource.Drawable.MTN);
+				break;
+			case "Virgin":
+				view.FindViewById<ImageView>(Resource.Id.imgNetwork).SetImageResource(Resource.Drawable.Virgin);
+				break;
+			case "Telkom":
+				view.FindViewById<ImageView>(Resource.Id.imgNetwork).SetImageResource(Resource.Drawable.Telkom);
+				break;
+				default:
+				break;
+			}
+			view.FindViewById<TextView>(Resource.Id.txtShippedValue).Text = Convert.ToString(item.Shipped);
+			view.FindViewById<TextView>(Resource.Id.txtConnectedValue).Text = Convert.ToString(item.Connected);
+			view.FindViewById<TextView>(Resource.Id.txtRicaValue).Text = Convert.ToString(item.Rica);
+			view.FindViewById<TextView>(Resource.Id.txtSmartRicaValue).Text = Convert.ToString(item.SmartRica);
+			view.FindViewById<TextView>(Resource.Id.txtActivatedValue).Text = Convert.ToString(item.Activated);
+			view.FindViewById<TextView>(Resource.Id.txtPortedValue).Text = Convert.ToString(item.Ported);
+			view.FindViewById<TextView>(Resource.Id.txtPortedRechargedValue).Text = Convert.ToString(item.Ported_Recharged);
+			view.FindViewById<TextView>(Resource.Id.txtShippedUpdated).Text = Convert.ToString(item.ShippedDateUpdated);
+			view.FindViewById<TextView>(Resource.Id.txtRicaUpdated).Text = Convert.ToString(item.RicaDateUpdated);
+			view.FindViewById<TextView>(Resource.Id.txtSmartRicaUpdated).Text = Convert.ToString(item.SmartRicaDateUpdated);
+			view.FindViewById<TextView>(Resource.Id.txtConnectedUpdated).Text = Convert.ToString(item.ConnectedDateUpdated);
+			view.FindViewById<TextView>(Resource.Id.txtPortedUpdated).Text = Convert.ToString(item.PortedDateUpdated);
+			view.FindViewById<TextView>(Resource.Id.txtPortedANDRachargedUpdated).Text = Convert.ToString(item.Ported_RechargedPortedDateUpdated);
+			view.FindViewById<TextView>(Resource.Id.txtActivatedUpdated).Text = Convert.ToString(item.ActivatedDateUpdated);
+
+			// The ported-and-recharged row is shown only for CellC. Both branches set visibility
+			// because a recycled row may come from another network.
+			if(item.Network != "CellC")
+			{
+				view.FindViewById<TableRow>(Resource.Id.RowPortedRechargedHeading).Visibility = ViewStates.Gone;
+			}
+			else
+			{
+				view.FindViewById<TableRow>(Resource.Id.RowPortedRechargedHeading).Visibility = ViewStates.Visible;
+			}
+			// Update dates show only for the current month. This branch only hides them and never
+			// sets them back to visible, so a recycled view that once held a past month keeps them
+			// hidden.
+			if(item.IsCurrentMonth == false)
+			{
+				view.FindViewById<TextView>(Resource.Id.txtTypeUpdated).Visibility = ViewStates.Gone;
+				view.FindViewById<TextView>(Resource.Id.txtShippedUpdated).Visibility = ViewStates.Gone;
+				view.FindViewById<TextView>(Resource.Id.txtRicaUpdated).Visibility = ViewStates.Gone;
+				view.FindViewById<TextView>(Resource.Id.txtSmartRicaUpdated).Visibility = ViewStates.Gone;
+				view.FindViewById<TextView>(Resource.Id.txtConnectedUpdated).Visibility = ViewStates.Gone;
+				view.FindViewById<TextView>(Resource.Id.txtPortedUpdated).Visibility = ViewStates.Gone;
+				view.FindViewById<TextView>(Resource.Id.txtPortedANDRachargedUpdated).Visibility = ViewStates.Gone;
+				view.FindViewById<TextView>(Resource.Id.txtActivatedUpdated).Visibility = ViewStates.Gone;
+
+
+			}
+			return view;
+		}
+	}
+}
