@@ -18,7 +18,6 @@ using Android.Webkit;
 using Android.Widget;
 using Android.Speech;
 
-using XmlWrite;
 using System.Threading;
 
 using System.IO;

@@ -15,12 +15,7 @@ using Android.Database;
 
 using Android.Content.PM;
 
-using Java.Security;
-using Java.Net;
 
-using Java.Util;
-using Java.IO;
-using Org.Apache.Http.Conn;
 
 namespace NorraNix
 {

@@ -15,9 +15,6 @@ using Android.Text;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
-using Java.IO;
-using Java.Net;
-using Java.Text;
 
 
 namespace NorraNix

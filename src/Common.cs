@@ -14,7 +14,6 @@ using Android.Webkit;
 using Android.Widget;
 using Android.Speech;
 
-using XmlWrite;
 
 using Android.Preferences;
 

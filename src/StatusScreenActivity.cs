@@ -14,13 +14,8 @@ using Android.Preferences;
 using Android.Content.PM;
 using Android.Util;
 using Android.Graphics;
-using NorraNix.AppCode;
-using Java.Lang;
 using Android.Text.Method;
 using Android.Graphics.Drawables;
-using Java.Text;
-using Java.Util;
-using Java.Security;
 
 namespace NorraNix
 {
