@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
-using Android.Media;
 using Android.OS;
 using Android.Preferences;
-using Android.Telephony;
 using Android.Views;
 using Android.Widget;
 

@@ -4,7 +4,6 @@ using Android.App;
 using Android.Content;
 using Android.Graphics;
 using Android.Runtime;
-using Android.Util;
 using Android.Widget;
 using Android.OS;
 using Android.Preferences;

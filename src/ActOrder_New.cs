@@ -13,9 +13,6 @@ using Android.Preferences;
 using Android.Text;
 using System.Data;
 using NorraNix;
-using Android.Graphics.Drawables;
-using Android.Webkit;
-using Android.Media;
 using System.Threading;
 using System.Net.NetworkInformation;
 

@@ -8,7 +8,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.OS;
 using Android.Preferences;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using System.Xml;
@@ -50,6 +49,7 @@ namespace NorraNix
                 sCustomerCode = pref.GetString("CustomerCode", "");
                 string sCellnumber = pref.GetString("CellNumber", "");
                 string sCustomerName = pref.GetString("CustomerName", "");
+                sStarRating = pref.GetString("StarRating", "");
                 // ReadRow is kept as a string, defaulting to "0", and is passed through unchanged
                 // to the message helper.
                 sReadRow = pref.GetString("ReadRow", "0");

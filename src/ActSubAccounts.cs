@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using System.Collections.Generic;
-using Android.Content.Res;
 using Android.Graphics;
 
 namespace NorraNix

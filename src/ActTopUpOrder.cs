@@ -6,14 +6,12 @@ using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.Net;
 using Android.OS;
 using Android.Preferences;
 using Android.Runtime;
 using Android.Text;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Widget;
 
 
@@ -840,5 +838,12 @@ namespace NorraNix
             public string StockCat { get; set; }
             public string Qty { get; set; }
         }
+    }
+
+    /// <summary>
+    /// Element type of ActTopUpOrder's items list, which is created but never filled.
+    /// </summary>
+    public class cTopUpOrderItem
+    {
     }
 }

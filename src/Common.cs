@@ -2,17 +2,12 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.Net;
 using Android.OS;
-using Android.Provider;
 using Android.Runtime;
 using Android.Text;
-using Android.Util;
 using Android.Views;
-using Android.Webkit;
 using Android.Widget;
-using Android.Speech;
 
 
 using Android.Preferences;

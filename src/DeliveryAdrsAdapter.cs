@@ -5,7 +5,6 @@ using System.Text;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Preferences;
@@ -101,5 +100,18 @@ namespace NorraNix
 
 
         }
+    }
+
+    /// <summary>
+    /// Holds one delivery address.
+    /// </summary>
+    public class cDeliveryAdrsItem
+    {
+        public string Address1 { get; set; }
+        public string Address2 { get; set; }
+        public string Area { get; set; }
+        public string City { get; set; }
+        public string Province { get; set; }
+        public string PostalCode { get; set; }
     }
 }

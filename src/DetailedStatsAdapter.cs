@@ -4,7 +4,6 @@ using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Preferences;
@@ -81,5 +80,28 @@ namespace NorraNix
 
 
         }
+    }
+
+    /// <summary>
+    /// Holds the counts and update dates of one stock category.
+    /// </summary>
+    public class cDetailedPerformanceStatsItem
+    {
+        public string StockCategory { get; set; }
+        public string StarRating { get; set; }
+        public string Shipped { get; set; }
+        public string Connected { get; set; }
+        public string CellC_Rica { get; set; }
+        public string SmartRica { get; set; }
+        public string Activated { get; set; }
+        public string Ported { get; set; }
+        public string Ported_Recharged { get; set; }
+        public string ShippedDateUpdated { get; set; }
+        public string RicaDateUpdated { get; set; }
+        public string SmartRicaDateUpdated { get; set; }
+        public string ConnectedDateUpdated { get; set; }
+        public string PortedDateUpdated { get; set; }
+        public string Ported_RechargedPortedDateUpdated { get; set; }
+        public string ActivatedDateUpdated { get; set; }
     }
 }

@@ -6,7 +6,6 @@ using System.Text;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Preferences;
@@ -161,5 +160,18 @@ namespace NorraNix
             m_dto.AddQueryValue("ROW", intRow.ToString());
             return m_dto.getDTO();
         }
+    }
+
+    /// <summary>
+    /// Holds one message thread; XMLResponse is the raw row with all of the thread's messages.
+    /// </summary>
+    public class cMessageItem
+    {
+        public int RowID { get; set; }
+        public string RecipientType { get; set; }
+        public DateTime MessageDate { get; set; }
+        public string MessageText { get; set; }
+        public int IncomingMessages { get; set; }
+        public string XMLResponse { get; set; }
     }
 }

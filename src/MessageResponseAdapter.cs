@@ -4,7 +4,6 @@ using System.Text;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Preferences;
@@ -72,5 +71,16 @@ namespace NorraNix
 
 
         }
+    }
+
+    /// <summary>
+    /// Holds one message of a thread.
+    /// </summary>
+    public class cMessageResponseItem
+    {
+        public int RowID { get; set; }
+        public string From { get; set; }
+        public DateTime MessageDate { get; set; }
+        public string MessageText { get; set; }
     }
 }

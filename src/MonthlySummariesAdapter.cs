@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Preferences;
@@ -75,5 +74,19 @@ namespace NorraNix
 
             return view;
         }
+    }
+
+    /// <summary>
+    /// Holds one day of stats; the CellC or Vodacom members are filled as MS_IsCellC says.
+    /// </summary>
+    public class cMonthlySummaryItem
+    {
+        public string MS_StatsDate { get; set; }
+        public bool MS_IsCellC { get; set; }
+        public string MS_JalbeBexionQty { get; set; }
+        public string MS_CellCPortsQty { get; set; }
+        public string MS_CellCRechargedConnectionsPorts { get; set; }
+        public string MS_VodacomConnectedQty { get; set; }
+        public string MS_VodacomRechargedConnections { get; set; }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Preferences;
@@ -79,5 +78,16 @@ namespace NorraNix
             return view;
 
         }
+    }
+
+    /// <summary>
+    /// Holds one stock category that may be ordered and its allowed quantity.
+    /// </summary>
+    public class cOrderItem
+    {
+        public string _Network { get; set; }
+        public string _StockCat { get; set; }
+        public string _Star { get; set; }
+        public int _MaxQty { get; set; }
     }
 }

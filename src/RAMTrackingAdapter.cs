@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Android.Content;
 using Android.App;
 using Android.OS;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;

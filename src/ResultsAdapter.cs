@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 
@@ -113,5 +112,28 @@ namespace NorraNix
 			}
 			return view;
 		}
+	}
+
+	/// <summary>
+	/// Holds one network's results for a month; counts and dates are kept as shown.
+	/// </summary>
+	public class cResultItem
+	{
+		public string Network { get; set; }
+		public string Shipped { get; set; }
+		public string Connected { get; set; }
+		public string Rica { get; set; }
+		public string SmartRica { get; set; }
+		public string Activated { get; set; }
+		public string Ported { get; set; }
+		public string Ported_Recharged { get; set; }
+		public string ShippedDateUpdated { get; set; }
+		public string ConnectedDateUpdated { get; set; }
+		public string RicaDateUpdated { get; set; }
+		public string SmartRicaDateUpdated { get; set; }
+		public string ActivatedDateUpdated { get; set; }
+		public string PortedDateUpdated { get; set; }
+		public string Ported_RechargedPortedDateUpdated { get; set; }
+		public bool IsCurrentMonth { get; set; }
 	}
 }

@@ -12,10 +12,7 @@ using Android.Views;
 using Android.Widget;
 using Android.Preferences;
 using Android.Content.PM;
-using Android.Util;
 using Android.Graphics;
-using Android.Text.Method;
-using Android.Graphics.Drawables;
 
 namespace NorraNix
 {
@@ -161,6 +158,54 @@ namespace NorraNix
 		public List<StatusItems> getData()
 		{
 			return items;
+		}
+	}
+
+	/// <summary>
+	/// Lists the customer's order requests through StatusAdapter, or a no-results text when
+	/// there are none.
+	/// </summary>
+	[Activity(Label = "Order Statuses")]
+	public class ActOrderStatuses : Activity
+	{
+		private StatusAdapter listAdapter;
+		private string sCustomerCode = "";
+		private string sScreenName = "Order Statuses";
+
+		protected override void OnCreate(Bundle bundle)
+		{
+			base.OnCreate(bundle);
+
+			SetContentView(Resource.Layout.Order_Statuses);
+
+			try
+			{
+				ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(this.ApplicationContext);
+				sCustomerCode = prefs.GetString("CustomerCode", "");
+
+				listAdapter = new StatusAdapter(this);
+				FindViewById<ListView>(Resource.Id.StatusList).Adapter = listAdapter;
+
+				TextView txtNoResults = FindViewById<TextView>(Resource.Id.txtNoResults);
+				if (listAdapter.Count < 1)
+				{
+					txtNoResults.Visibility = ViewStates.Visible;
+				}
+				else
+				{
+					txtNoResults.Visibility = ViewStates.Gone;
+				}
+			}
+			catch (Exception ex)
+			{
+				SendErrorLog(ex.Message);
+			}
+		}
+
+		private void SendErrorLog(string sErrorMsg)
+		{
+			cErrorSender sender = new cErrorSender();
+			sender.SendErrorLog(sErrorMsg, sCustomerCode, sScreenName);
 		}
 	}
 }

@@ -6,9 +6,6 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
-using Android.Graphics.Drawables;
-using Android.Util;
-using Android.Telephony;
 using Android.Preferences;
 
 namespace NorraNix
@@ -107,5 +104,16 @@ namespace NorraNix
 
 
 
+    }
+
+    /// <summary>
+    /// Holds one linked account of the customer.
+    /// </summary>
+    public class cSubAccountItem
+    {
+        public string SubCustomerCode { get; set; }
+        public string SubCustomerName { get; set; }
+        public string AllowOrderFunction { get; set; }
+        public bool AllowTopUpOrderFunction { get; set; }
     }
 }
