@@ -41,7 +41,7 @@ namespace NorraNix.Device
             switch (words[0])
             {
                 case "type": device.Type(arg, rest); break;
-                case "click": device.Click(arg); break;
+                case "click": device.Click(rest == "" ? arg : arg + " " + rest); break;
                 case "check": device.Check(arg); break;
                 case "rate": device.Rate(arg, float.Parse(rest, CultureInfo.InvariantCulture)); break;
                 case "select": device.Select(arg, int.Parse(rest)); break;

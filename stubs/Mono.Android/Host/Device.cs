@@ -335,23 +335,29 @@ namespace Android.Host
             throw new ArgumentException("No id named " + idName);
         }
 
+        // A view is named by its id name or number; a button the code builds without an id (Process Order,
+        // Place Order) by its text.
         private IEnumerable<View> FindAll(string idName)
         {
-            int id = Id(idName);
+            int id;
+            bool byId = Resources.TryValue("Id", idName, out id) || int.TryParse(idName, out id);
+            Func<View, bool> match = byId ? v => v.Id == id : (Func<View, bool>)(v => v is Button && v.Id == -1 && ((Button)v).Text == idName);
             Dialog dialog = TopDialog();
             List<View> found = new List<View>();
-            if (dialog != null && dialog.View != null) Collect(dialog.View, id, found);
+            if (dialog != null && dialog.View != null) Collect(dialog.View, match, found);
             if (found.Count == 0 && stack.Count > 0 && stack[stack.Count - 1].ContentView != null)
-                Collect(stack[stack.Count - 1].ContentView, id, found);
+                Collect(stack[stack.Count - 1].ContentView, match, found);
+            if (found.Count == 0 && !byId)
+                throw new ArgumentException("No id named " + idName);
             return found;
         }
 
-        private static void Collect(View view, int id, List<View> found)
+        private static void Collect(View view, Func<View, bool> match, List<View> found)
         {
-            if (view.Id == id) found.Add(view);
+            if (match(view)) found.Add(view);
             ViewGroup group = view as ViewGroup;
             if (group == null) return;
-            for (int i = 0; i < group.ChildCount; i++) Collect(group.GetChildAt(i), id, found);
+            for (int i = 0; i < group.ChildCount; i++) Collect(group.GetChildAt(i), match, found);
         }
 
         private T Require<T>(string idName) where T : View
