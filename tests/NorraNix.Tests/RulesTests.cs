@@ -112,7 +112,7 @@ namespace NorraNix.Tests
                 "AllowOrder", "AllowTopUpOrder", "IsSubAccount");
             Assert.Equal(MasterCell, customer.getRowValue(0, "Telephone"));
             Assert.Equal("27119876543", customer.getRowValue(0, "AddTelephone"));
-            Assert.Equal("***", customer.getRowValue(0, "StarRating"));
+            Assert.Equal("***3", customer.getRowValue(0, "StarRating"));
             Assert.False(Convert.ToBoolean(customer.getRowValue(0, "IsSubAccount")));
             Assert.True(Convert.ToBoolean(customer.getRowValue(0, "AllowTopUpOrder")));
 
