@@ -216,7 +216,7 @@ namespace NorraNix
         /// Same payload as GetDTO, but keyed by an existing row number through AppendRow and
         /// without the Customer values, so the row identifies the thread.
         /// </summary>
-        private string GetDTOAppend(string sMessage, string sRecipientType, string sFrom, int RowNumber)
+        internal static string GetDTOAppend(string sMessage, string sRecipientType, string sFrom, int RowNumber)
         {
             DTO oDTO = new DTO();
             oDTO.Query = "Customer Message";

@@ -103,7 +103,7 @@ namespace NorraNix
                 }
 
                 WebService ws = new WebService();
-                string sStatus = ws.CallService(GetDTOAppend(txtResponse.Text, openThread.RecipientType, sCustomerCode, openThread.RowID)).getRowValue(0, 0);
+                string sStatus = ws.CallService(ActCompose_Message.GetDTOAppend(txtResponse.Text, openThread.RecipientType, sCustomerCode, openThread.RowID)).getRowValue(0, 0);
 
                 if (sStatus == "Successful")
                 {
@@ -163,24 +163,6 @@ namespace NorraNix
             }
 
             FindViewById<ListView>(Resource.Id.MessageResponseList).Adapter = new MessageResponseAdapter(this, messages);
-        }
-
-        /// <summary>
-        /// Built as ActCompose_Message.GetDTOAppend builds it.
-        /// </summary>
-        private string GetDTOAppend(string sMessage, string sRecipientType, string sFrom, int RowNumber)
-        {
-            DTO oDTO = new DTO();
-            oDTO.Query = "Customer Message";
-
-            oDTO.AddQueryValue("AppendRow", RowNumber.ToString());
-
-            oDTO.AddFormValue("DateCreated", String.Format("{0:u}", DateTime.Now).Substring(0, String.Format("{0:u}", DateTime.Now).Length - 1));
-            oDTO.AddFormValue("Message", sMessage);
-            oDTO.AddFormValue("RecipientType", sRecipientType);
-            oDTO.AddFormValue("From", sFrom);
-
-            return oDTO.getDTO();
         }
 
         private string SendMsgStatusDTO(int RowNumber, int MsgCount)
