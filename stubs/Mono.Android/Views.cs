@@ -34,7 +34,7 @@ namespace Android.Views
         public virtual int Id { get; set; }
         public ViewStates Visibility { get; set; }
         public object Tag { get; set; }
-        internal ViewGroup Parent { get; set; }
+        public ViewGroup Parent { get; internal set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
         internal int BackgroundResource { get; private set; }
 
@@ -96,6 +96,11 @@ namespace Android.Views
             if (child.Parent != null) throw new InvalidOperationException("The specified child already has a parent. You must call removeView() on the child's parent first.");
             children.Add(child);
             child.Parent = this;
+        }
+
+        public void RemoveView(View view)
+        {
+            if (children.Remove(view)) view.Parent = null;
         }
 
         public void RemoveViewsInLayout(int start, int count)

@@ -262,7 +262,7 @@ namespace Android.Widget
             View view = convertView ?? LayoutInflater.From(context).Inflate(resource, parent, false);
             TextView text = textViewResourceId == 0 ? (TextView)view : view.FindViewById<TextView>(textViewResourceId);
             object item = GetItem(position);
-            text.Text = item == null ? "null" : item.ToString();
+            text.Text = item.ToString();
             return view;
         }
     }

@@ -222,6 +222,9 @@ namespace NorraNix.ExternalData
         public static string LatestVersion { get; set; }
         public static string MinimumVersion { get; set; }
 
+        // While set, every request fails as it does when the phone has no network.
+        public static bool Unreachable { get; set; }
+
         public static List<Customer> Customers { get; private set; }
         public static List<Login> Logins { get; private set; }
         // Cell number -> the SessionKey its last Login issued.
@@ -265,6 +268,7 @@ namespace NorraNix.ExternalData
                 XmlElement root = doc.DocumentElement;
                 DateTime now = DateTime.Now;
 
+                Unreachable = false;
                 LatestVersion = root.GetAttribute("LatestVersion");
                 MinimumVersion = root.GetAttribute("MinimumVersion");
 

@@ -61,6 +61,7 @@ namespace NorraNix.ExternalData
         /// </summary>
         public string Query(string user, string password, string xml)
         {
+            if (BackEnd.Unreachable) throw new System.Net.WebException("Unable to resolve host: no network");
             Request request = Parse(xml);
 
             lock (BackEnd.Sync)
