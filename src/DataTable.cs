@@ -170,24 +170,36 @@ namespace NorraNix
             tmpxmldoc.XmlResolver = null;
             tmpxmldoc.LoadXml(xml);
 
+            var iRow = 0;
             foreach (XmlNode tableXML in tmpxmldoc.DocumentElement.SelectNodes("//TABLE"))
             {
-                var strIgnore = "";
+                var strIgnore = ",";
 
                 foreach (XmlNode Row in tableXML.ChildNodes)
                 {
-                    // Stops reading a TABLE element once a child name reappears. The check is a
-                    // substring match on the joined names, so a child named "Area" after
-                    // "AreaCode" also stops it.
-                    if (strIgnore.Contains(Row.Name)) { break; }
+                    // Stops reading a TABLE element once a child name reappears. The names read
+                    // are joined between commas, so only the whole name matches: "Area" after
+                    // "AreaCode" is still read.
+                    if (strIgnore.Contains("," + Row.Name + ",")) { break; }
+                    // A column first met in a later record gets empty values for the records
+                    // before it, so its values stay on their own rows.
+                    if (!tblReturn.getColumns().Contains(Row.Name))
+                        tblReturn.addRowItems(Row.Name, Enumerable.Repeat("", iRow).ToList());
                     tblReturn.addRowItem(Row.Name, tableXML.SelectSingleNode(Row.Name).InnerText);
-                    strIgnore += Row.Name;
+                    strIgnore += Row.Name + ",";
                 }
 
                 // Keeps each record's raw inner XML as an extra column, so callers can re-parse
                 // nested data.
                 tblReturn.addRowItem("XMLRow",tableXML.InnerXml);
-                
+                iRow++;
+
+                // A column that this record left out gets an empty value, so later records stay
+                // on their rows.
+                foreach (var Col in tblReturn.getColumns())
+                {
+                    while (tblReturn.getColumnValues(Col).Count < iRow) tblReturn.addRowItem(Col, "");
+                }
             }
 
             return tblReturn;

@@ -14,25 +14,33 @@ namespace NorraNix.Tests
     public class RulesTests : AppTest
     {
         [Fact]
-        public void DataTable_LoadTableReadsRows_StopsAtASubstringName_KeepsXMLRow_MissingGivesEmpty()
+        public void DataTable_LoadTableReadsRows_WholeNamesOnly_KeepsRowsAligned_KeepsXMLRow_MissingGivesEmpty()
         {
             DataTable dt = new DataTable().LoadTable(
                 "<XML><TABLE><Name>New_x0020_Town</Name><Owner>A &amp; B</Owner><SmartRica>5</SmartRica><Rica>9</Rica><Extra>x</Extra></TABLE>"
-                + "<TABLE><Name>Second</Name><Owner>C</Owner><SmartRica>6</SmartRica></TABLE></XML>");
+                + "<TABLE><Name>Second</Name><Owner>C</Owner><SmartRica>6</SmartRica></TABLE>"
+                + "<TABLE><Name>Third</Name><Late>L</Late><Owner>D</Owner></TABLE></XML>");
 
-            Assert.Equal(new[] { "Name", "Owner", "SmartRica", "XMLRow" }, dt.getColumns());
-            Assert.Equal(2, dt.getRowCount());
+            Assert.Equal(new[] { "Name", "Owner", "SmartRica", "Rica", "Extra", "XMLRow", "Late" }, dt.getColumns());
+            Assert.Equal(3, dt.getRowCount());
             Assert.Equal("New Town", dt.getRowValue(0, "Name"));
             Assert.Equal("A & B", dt.getRowValue(0, "Owner"));
             Assert.Equal("Second", dt.getRowValue(1, 0));
             Assert.Equal("6", dt.getRowValue(1, "SmartRica"));
-            // "Rica" is a substring of the names read before it, so the row stops there.
-            Assert.Equal("", dt.getRowValue(0, "Rica"));
-            Assert.Equal("", dt.getRowValue(0, "Extra"));
-            Assert.Contains("<Rica>9</Rica><Extra>x</Extra>", dt.getRowValue(0, "XMLRow"));
+            // "Rica" is only a part of "SmartRica", so it is read.
+            Assert.Equal("9", dt.getRowValue(0, "Rica"));
+            Assert.Equal("x", dt.getRowValue(0, "Extra"));
+            // A record that leaves a column out, or a column first met in a later record, keeps
+            // every value on its own row.
+            foreach (string column in dt.getColumns()) Assert.Equal(3, dt.getColumnValues(column).Count);
+            Assert.Equal("", dt.getRowValue(1, "Rica"));
+            Assert.Equal("", dt.getRowValue(2, "Extra"));
+            Assert.Equal("", dt.getRowValue(0, "Late"));
+            Assert.Equal("L", dt.getRowValue(2, "Late"));
+            Assert.Equal("D", dt.getRowValue(2, "Owner"));
             Assert.Equal("<Name>Second</Name><Owner>C</Owner><SmartRica>6</SmartRica>", dt.getRowValue(1, "XMLRow"));
             Assert.Equal("", dt.getRowValue(0, "Missing"));
-            Assert.Equal("", dt.getRowValue(2, "Name"));
+            Assert.Equal("", dt.getRowValue(3, "Name"));
 
             // A repeated name stops the row too: the first one's value is kept.
             DataTable thread = new DataTable().LoadTable(
