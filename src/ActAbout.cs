@@ -94,7 +94,7 @@ namespace NorraNix
                         // Asterisks are stripped before matching, so a stored rating of "***" or
                         // "3" both show three stars. Anything outside 0 to 5, or an empty value,
                         // shows zero stars.
-                        switch (sStarRating.Replace("*", ""))
+                        switch (sStarRating.Trim('*') == "" ? sStarRating.Length.ToString() : sStarRating.Replace("*", ""))
                         {
                             case "":
                                 _imgStars.SetImageResource(Resource.Drawable.AwCust_Star0);

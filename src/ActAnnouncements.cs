@@ -71,7 +71,7 @@ namespace NorraNix
                 // Asterisks are stripped first, so "***" and "3" both map to three stars. An empty
                 // string, a value over 5 or anything non-numeric falls back to the zero-star
                 // image.
-                switch (sStarRating.Replace("*", ""))
+                switch (sStarRating.Trim('*') == "" ? sStarRating.Length.ToString() : sStarRating.Replace("*", ""))
                 {
                     case "":
                         imgStarRating.SetImageResource(Resource.Drawable.quantitystar_0);

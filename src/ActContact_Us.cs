@@ -69,7 +69,7 @@ namespace NorraNix
 
                 // Asterisks are removed first, so "**" and "2" both show sf2. Empty or unknown
                 // values show sf0.
-                switch (sStarRating.Replace("*", ""))
+                switch (sStarRating.Trim('*') == "" ? sStarRating.Length.ToString() : sStarRating.Replace("*", ""))
                 {
                     case "":
                         imgStars.SetImageResource(Resource.Drawable.sf0);

@@ -82,7 +82,7 @@ namespace NorraNix
                     ImageView imgStarRating = FindViewById<ImageView>(Resource.Id.imgStarRating);
                     // Asterisks are stripped first, so "***" and "3" both give star3. Any other
                     // value, empty included, falls back to star0.
-                    switch (sStarRating.Replace("*", ""))
+                    switch (sStarRating.Trim('*') == "" ? sStarRating.Length.ToString() : sStarRating.Replace("*", ""))
                     {
                         case "":
                             imgStarRating.SetImageResource(Resource.Drawable.star0);
@@ -194,8 +194,9 @@ namespace NorraNix
                     CheckMessages();
                 }
             }
-            catch (System.Exception )
+            catch (System.Exception ex)
             {
+                SendErrorLog(ex.Message);
             }
         }
 

@@ -41,8 +41,8 @@ namespace NorraNix
 
             var view = (convertView ?? context.LayoutInflater.Inflate(Resource.Layout.ordersRow, parent, false)) as LinearLayout;
 
-            // The match is exact and case-sensitive. An unlisted network sets no image, so a
-            // recycled row keeps the previous logo.
+            // The match is exact and case-sensitive. An unlisted network clears the image, so a
+            // recycled row does not keep the previous logo.
             switch (orderItem._Network)
             {
                 case "Cell C":
@@ -59,6 +59,9 @@ namespace NorraNix
                     break;
                 case "Telkom":
                     view.FindViewById<ImageView>(Resource.Id.imageView1).SetImageResource(NorraNix.Resource.Drawable.telkom);
+                    break;
+                default:
+                    view.FindViewById<ImageView>(Resource.Id.imageView1).SetImageResource(0);
                     break;
             }
             view.FindViewById<TextView>(Resource.Id.textView100).Text = Convert.ToString(orderItem._StockCat);

@@ -129,9 +129,7 @@ namespace NorraNix
 				sStatus = item.Status;
 			}
 			string sStatusDesc = "No data for status description";
-			// This checks Status rather than StatusDescription, so a blank description is shown as
-			// it is when a status exists.
-			if (item.Status != "")
+			if (item.StatusDescription != "")
 			{
 				sStatusDesc = item.StatusDescription;
 			}
