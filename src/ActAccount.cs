@@ -39,6 +39,9 @@ namespace NorraNix
         string sScreenName = "Customer Details";
         public List<cSubAccountItem> SubAccountitems;
         SubAccountsAdapter listSubAccountAdapter;
+        // LoadTopData runs again after each update, so this keeps the linked-accounts button to
+        // one click handler.
+        bool bUsersClickAttached;
         bool bAnnouncementRead;
 
         protected override void OnCreate (Bundle bundle)
@@ -332,6 +335,10 @@ namespace NorraNix
 							dBeanResults = w.CallService (GetDTO_Update (txtAccountCustomerName.Text, txtAlternateNumber.Text, txtAccountAddress1.Text, txtAccountAddress2.Text, txtAccountEmail.Text, txtAccountArea.Text, txtAccountCity.Text, sProvinceName, txtAccountPostalCode.Text, txtAccountIDNumber.Text, sLanguageName, sPaymentMethod));
 
 							if ((dBeanResults.getRowValue (0, 0)).ToString () == "Successful") {
+                                // Only a stored update changes the name that the header shows.
+                                editor.PutString("CustomerName", txtAccountCustomerName.Text);
+                                editor.Apply();
+
                                 // Set by the calling screen when these details were opened during
                                 // order capture. In that case the user is sent back to re-capture
                                 // the order.
@@ -366,10 +373,7 @@ namespace NorraNix
 							}
 
                             // This runs after either alert is built, whether the update succeeded
-                            // or failed. The header is then refreshed from preferences with the
-                            // name as typed.
-                            editor.PutString("CustomerName", txtAccountCustomerName.Text);
-                            editor.Apply();
+                            // or failed. The header is then refreshed from preferences.
                             LoadTopData();
 						}else{
 							Toast.MakeText (this, sEmptyField, ToastLength.Long).Show ();
@@ -463,9 +467,8 @@ namespace NorraNix
         }
 
         /// <summary>
-        /// Returns one entry per row of the "Default Payment Method" query. With zero rows the
-        /// array is empty. When the first cell is "NO DATA", the array keeps its length but every
-        /// entry stays null.
+        /// Returns one entry per row of the "Default Payment Method" query. With zero rows, or
+        /// "NO DATA" in the first cell, the array is empty: a null entry would crash the spinner.
         /// </summary>
         protected string[] Get_PaymentMethods_Data()
         {
@@ -485,6 +488,10 @@ namespace NorraNix
                     {
                         showPaymentArray[i] = (dBeanResults.getRowValue(i, "PaymentMethod")).ToString();
                     }
+                }
+                else
+                {
+                    showPaymentArray = new string[0];
                 }
             }
 
@@ -550,7 +557,7 @@ namespace NorraNix
                 ImageView imgStarRating = FindViewById<ImageView>(Resource.Id.imgStarRating);
                 // Any "*" characters are stripped before matching, so "3*" and "3" both show three
                 // stars. Blank, "0" and anything outside 1 to 5 show the empty image.
-                switch (sStarRating.Replace("*", ""))
+                switch (sStarRating.Trim('*') == "" ? sStarRating.Length.ToString() : sStarRating.Replace("*", ""))
                 {
                     case "":
                         {
@@ -602,8 +609,9 @@ namespace NorraNix
                 {
                     btnUsers.Visibility = ViewStates.Gone;
                 }
-                else
+                else if (!bUsersClickAttached)
                 {
+                    bUsersClickAttached = true;
                     btnUsers.Click += delegate
                     {
                         //Linked Account Pop-up started

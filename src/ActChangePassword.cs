@@ -87,7 +87,12 @@ namespace NorraNix
             string sSreenName = "";
 
             WebService webservice = new WebService();
-            DataTable dt = webservice.CallService(GetDTO(sUserName));
+            // A Login request with the given user name and password, as the login screen sends.
+            Common.Username = UserName;
+            DTO dtoLogin = new DTO();
+            dtoLogin.Query = "Login";
+            dtoLogin.AddFormValue("Password", Password);
+            DataTable dt = webservice.CallService(dtoLogin.getDTO());
             string sSessionKey = dt.getRowValue(0, "SessionKey").ToString();
             string sScreenName = dt.getRowValue(0, "Description").ToString();
             string sIsFirstTimeLogin = dt.getRowValue(0, "IsFirstTimeLogin").ToString();
@@ -158,10 +163,18 @@ namespace NorraNix
                         WebService webservice = new WebService();
 
                         // The text view is read from the worker thread. This works only because
-                        // the control is not changed while the call runs.
-                        DataTable dt = webservice.CallService(GetDTO(txtPassword.Text));
+                        // the control is not changed while the call runs. A failed call leaves the
+                        // result empty, so the error toast shows.
+                        try
+                        {
+                            DataTable dt = webservice.CallService(GetDTO(txtPassword.Text));
 
-                        sResults = dt.getRowValue(0, 0).ToString();
+                            sResults = dt.getRowValue(0, 0).ToString();
+                        }
+                        catch (Exception ex)
+                        {
+                            SendErrorLog(ex.Message);
+                        }
 
                         if (sResults == null)
                         {
@@ -180,6 +193,12 @@ namespace NorraNix
                                 // preferences, so later sign-ins skip the forced change.
                                 ResultIntent.PutExtra("IsFirstTimeLogin", 0);
                                 editor.PutInt("IsFirstTimeLogin", 0);
+                                // A remembered password becomes the new one: it is the old
+                                // password of the next change and what the login screen fills in.
+                                if (prefs.GetString("Password", "") != "")
+                                {
+                                    editor.PutString("Password", txtPassword.Text);
+                                }
                                 editor.Apply();
 
                                 var alert = new Android.App.AlertDialog.Builder(this);

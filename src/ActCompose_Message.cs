@@ -72,7 +72,7 @@ namespace NorraNix
 
                 // Asterisks are stripped first, so a stored rating of "***" and one of "3" both
                 // pick sf3. Empty, "0" and anything outside 1 to 5 all fall back to sf0.
-                switch (sStarRating.Replace("*", ""))
+                switch (sStarRating.Trim('*') == "" ? sStarRating.Length.ToString() : sStarRating.Replace("*", ""))
                 {
                     case "":
                         imgStars.SetImageResource(Resource.Drawable.sf0);
@@ -262,8 +262,17 @@ namespace NorraNix
                         WebService oWebservice = new WebService();
                         // The message text is escaped before it goes into the request. The first
                         // cell of the first row carries the status, and only the exact string
-                        // "Successful" counts as sent.
-                        var dataset_Status = oWebservice.CallService(GetDTO(getXMLString(txtComposeMessage.Text), sRecipient, sCustomerCode)).getRowValue(0, 0);
+                        // "Successful" counts as sent. A failed call, or a reply without a status
+                        // row, leaves the status empty, so the error toast shows.
+                        var dataset_Status = "";
+                        try
+                        {
+                            dataset_Status = oWebservice.CallService(GetDTO(getXMLString(txtComposeMessage.Text), sRecipient, sCustomerCode)).getRowValue(0, 0);
+                        }
+                        catch (Exception exc)
+                        {
+                            SendErrorLog(exc.Message);
+                        }
 
                         if (dataset_Status.ToString() == "Successful")
                         {

@@ -150,140 +150,150 @@ namespace NorraNix
                 new Thread(new ThreadStart(delegate
                 {
 
-                    if (sEmptyField == "")
+                    try
                     {
-                        string sSessionKey = "";
-                        string IsFirstTimeLogin = "";
-                        WebService LoginWebService = new WebService();
-
-                        string _strAppStatus = "";
-                        string _strAppStatusDesc = "";
-
-                        DataTable LoginData = LoginWebService.CallService(GetDTO(sUserName, sPassword));
-
-                        if (LoginData.getRowValue(0, 0).ToString() != "Login Failed")
+                        if (sEmptyField == "")
                         {
-                            _strAppStatusDesc = LoginData.getRowValue(0, "ApplicationStatus").ToString();
-                            _strAppStatus = LoginData.getRowValue(0, "Status").ToString();
-                            _strAppVersion = LoginData.getRowValue(0, "Version").ToString();
+                            string sSessionKey = "";
+                            string IsFirstTimeLogin = "";
+                            WebService LoginWebService = new WebService();
 
-                            sSessionKey = LoginData.getRowValue(0, "SessionKey").ToString();
-                            sCustomerCode = LoginData.getRowValue(0, "Description").ToString();
-                            IsFirstTimeLogin = LoginData.getRowValue(0, "IsFirstTimeLogin").ToString();
+                            string _strAppStatus = "";
+                            string _strAppStatusDesc = "";
 
+                            DataTable LoginData = LoginWebService.CallService(GetDTO(sUserName, sPassword));
 
-
-                            if (LoginData.getRowValue(0, 0).ToString().Length > 20)
+                            if (LoginData.getRowValue(0, 0).ToString() != "Login Failed")
                             {
-                                _strAppStatus = "Expired";
-                                _strAppStatusDesc = LoginData.getRowValue(0, 0).ToString();
-                            }
+                                _strAppStatusDesc = LoginData.getRowValue(0, "ApplicationStatus").ToString();
+                                _strAppStatus = LoginData.getRowValue(0, "Status").ToString();
+                                _strAppVersion = LoginData.getRowValue(0, "Version").ToString();
 
-                            if (sSessionKey == null || sSessionKey == "")
-                            {
-                                sCustomerCode = "";
+                                sSessionKey = LoginData.getRowValue(0, "SessionKey").ToString();
+                                sCustomerCode = LoginData.getRowValue(0, "Description").ToString();
+                                IsFirstTimeLogin = LoginData.getRowValue(0, "IsFirstTimeLogin").ToString();
+
+
+
+                                if (LoginData.getRowValue(0, 0).ToString().Length > 20)
+                                {
+                                    _strAppStatus = "Expired";
+                                    _strAppStatusDesc = LoginData.getRowValue(0, 0).ToString();
+                                }
+
+                                if (sSessionKey == null || sSessionKey == "")
+                                {
+                                    sCustomerCode = "";
+                                }
+                                else
+                                {
+                                    Common.SessionKey = sSessionKey;
+                                }
+
+                                if (_strAppStatus.ToLower().Equals("Active".ToLower()))
+                                {
+                                    RunLogin(_strAppStatus, sCustomerCode, IsFirstTimeLogin);
+
+                                    RunOnUiThread(() => mDialog.Dismiss());
+
+
+
+                                }
+                                else if (_strAppStatus.ToLower().Equals("Expired".ToLower()))
+                                {
+
+                                    RunOnUiThread(delegate
+                                    {
+                                        AlertDialog.Builder alert = new AlertDialog.Builder(this);
+                                        alert.SetMessage(_strAppStatusDesc);
+                                        alert.SetTitle("Notification");
+                                        alert.SetIcon(Resource.Drawable.app_icon1);
+                                        alert.SetPositiveButton("UPGRADE", (s, e1) =>
+                                        {
+                                            sCustomerCode = "";
+                                            OpenLink();
+                                        });
+
+
+                                        RunOnUiThread(() => mDialog.Dismiss());
+                                        alert.Create().Show();
+                                    });
+
+                                }
+                                else if (_strAppStatus.ToLower().Equals("Old Version".ToLower()))
+                                {
+                                    RunOnUiThread(delegate
+                                    {
+                                        AlertDialog.Builder alert = new AlertDialog.Builder(this);
+                                        alert.SetMessage(_strAppStatusDesc);
+                                        alert.SetTitle("Notification");
+                                        alert.SetIcon(Resource.Drawable.app_icon1);
+                                        alert.SetPositiveButton("UPGRADE NOW", (s, e1) =>
+                                        {
+                                            sCustomerCode = "";
+                                            OpenLink();
+                                        });
+
+                                        alert.SetNegativeButton("UPGRADE LATER", (s, e1) =>
+                                        {
+                                            RunLogin(_strAppStatus, sCustomerCode, IsFirstTimeLogin);
+                                        });
+
+                                        RunOnUiThread(() => mDialog.Dismiss());
+                                        alert.Create().Show();
+                                    });
+                                }
+                                else if (_strAppStatus.ToLower().Equals("Test Version".ToLower()))
+                                {
+                                    RunOnUiThread(delegate
+                                    {
+                                        AlertDialog.Builder alert = new AlertDialog.Builder(this);
+                                        alert.SetMessage(_strAppStatusDesc);
+                                        alert.SetTitle("Notification");
+                                        alert.SetIcon(Resource.Drawable.app_icon1);
+                                        alert.SetPositiveButton("DOWNLOAD LATEST VERSION", (s, e1) =>
+                                        {
+                                            sCustomerCode = "";
+                                            OpenLink();
+                                        });
+
+                                        alert.SetNegativeButton("DOWNLOAD LATER", (s, e1) =>
+                                        {
+                                            RunLogin(_strAppStatus, sCustomerCode, IsFirstTimeLogin);
+                                        });
+
+                                        RunOnUiThread(() => mDialog.Dismiss());
+                                        alert.Create().Show();
+                                    });
+
+                                }
+                                else
+                                {
+                                    RunOnUiThread(() => Toast.MakeText(this, "We can't log you in, please contact Talratra for assistance", ToastLength.Long).Show());
+
+                                    RunOnUiThread(() => mDialog.Dismiss());
+                                }
                             }
                             else
                             {
-                                Common.SessionKey = sSessionKey;
-                            }
-
-                            if (_strAppStatus.ToLower().Equals("Active".ToLower()))
-                            {
-                                RunLogin(_strAppStatus, sCustomerCode, IsFirstTimeLogin);
-
+                                RunOnUiThread(() => Toast.MakeText(this, "We can't log you in, please check your login details and try again or contact Talratra for further assistance.", ToastLength.Long).Show());
                                 RunOnUiThread(() => mDialog.Dismiss());
 
-
-
-                            }
-                            else if (_strAppStatus.ToLower().Equals("Expired".ToLower()))
-                            {
-
-                                RunOnUiThread(delegate
-                                {
-                                    AlertDialog.Builder alert = new AlertDialog.Builder(this);
-                                    alert.SetMessage(_strAppStatusDesc);
-                                    alert.SetTitle("Notification");
-                                    alert.SetIcon(Resource.Drawable.app_icon1);
-                                    alert.SetPositiveButton("UPGRADE", (s, e1) =>
-                                    {
-                                        sCustomerCode = "";
-                                        OpenLink();
-                                    });
-
-
-                                    RunOnUiThread(() => mDialog.Dismiss());
-                                    alert.Create().Show();
-                                });
-
-                            }
-                            else if (_strAppStatus.ToLower().Equals("Old Version".ToLower()))
-                            {
-                                RunOnUiThread(delegate
-                                {
-                                    AlertDialog.Builder alert = new AlertDialog.Builder(this);
-                                    alert.SetMessage(_strAppStatusDesc);
-                                    alert.SetTitle("Notification");
-                                    alert.SetIcon(Resource.Drawable.app_icon1);
-                                    alert.SetPositiveButton("UPGRADE NOW", (s, e1) =>
-                                    {
-                                        sCustomerCode = "";
-                                        OpenLink();
-                                    });
-
-                                    alert.SetNegativeButton("UPGRADE LATER", (s, e1) =>
-                                    {
-                                        RunLogin(_strAppStatus, sCustomerCode, IsFirstTimeLogin);
-                                    });
-
-                                    RunOnUiThread(() => mDialog.Dismiss());
-                                    alert.Create().Show();
-                                });
-                            }
-                            else if (_strAppStatus.ToLower().Equals("Test Version".ToLower()))
-                            {
-                                RunOnUiThread(delegate
-                                {
-                                    AlertDialog.Builder alert = new AlertDialog.Builder(this);
-                                    alert.SetMessage(_strAppStatusDesc);
-                                    alert.SetTitle("Notification");
-                                    alert.SetIcon(Resource.Drawable.app_icon1);
-                                    alert.SetPositiveButton("DOWNLOAD LATEST VERSION", (s, e1) =>
-                                    {
-                                        sCustomerCode = "";
-                                        OpenLink();
-                                    });
-
-                                    alert.SetNegativeButton("DOWNLOAD LATER", (s, e1) =>
-                                    {
-                                        RunLogin(_strAppStatus, sCustomerCode, IsFirstTimeLogin);
-                                    });
-
-                                    RunOnUiThread(() => mDialog.Dismiss());
-                                    alert.Create().Show();
-                                });
-
-                            }
-                            else
-                            {
-                                RunOnUiThread(() => Toast.MakeText(this, "We can't log you in, please contact Talratra for assistance", ToastLength.Long).Show());
-
-                                RunOnUiThread(() => mDialog.Dismiss());
                             }
                         }
                         else
                         {
-                            RunOnUiThread(() => Toast.MakeText(this, "We can't log you in, please check your login details and try again or contact Talratra for further assistance.", ToastLength.Long).Show());
+                            RunOnUiThread(() => Toast.MakeText(this, sEmptyField, ToastLength.Long).Show());
                             RunOnUiThread(() => mDialog.Dismiss());
 
                         }
                     }
-                    else
+                    catch (Exception v)
                     {
-                        RunOnUiThread(() => Toast.MakeText(this, sEmptyField, ToastLength.Long).Show());
+                        // A failed call (no network, or an answer that cannot be read) is logged
+                        // and the progress dialog closed, so the login screen stays usable.
+                        SendErrorLog(v.Message);
                         RunOnUiThread(() => mDialog.Dismiss());
-
                     }
                 })).Start();
             }

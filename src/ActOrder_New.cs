@@ -423,7 +423,7 @@ namespace NorraNix
 
                 // Star ratings may carry asterisks, which are removed before matching. Values that
                 // are empty or unknown show zero stars.
-                switch (sStarRating.Replace("*", ""))
+                switch (sStarRating.Trim('*') == "" ? sStarRating.Length.ToString() : sStarRating.Replace("*", ""))
                 {
                     case "":
                         imgView.SetImageResource(Resource.Drawable.star0);
@@ -618,10 +618,18 @@ namespace NorraNix
             ISharedPreferencesEditor editor = prefs.Edit();
 
             WebService ws = new WebService();
-            var sResult = ws.CallService((this.DTO(orderitems)));
             // Any result other than the exact text "Successful" is treated as a failure and the
-            // user is asked to retry.
-            if (sResult.getRowValue(0, 0).ToString() == "Successful")
+            // user is asked to retry; so is a failed call, which is logged.
+            string sResult = "";
+            try
+            {
+                sResult = ws.CallService((this.DTO(orderitems))).getRowValue(0, 0).ToString();
+            }
+            catch (System.Exception ex)
+            {
+                this.SendErrorLog(ex.Message.ToString());
+            }
+            if (sResult == "Successful")
             {
                 RunOnUiThread(() =>
                 {
@@ -665,182 +673,220 @@ namespace NorraNix
                 // Show, Toast and Dismiss are posted back with RunOnUiThread.
                 new System.Threading.Thread(new System.Threading.ThreadStart(delegate
                 {
-                    // The one-second pause runs on the worker thread, so the progress dialog is on
-                    // screen before validation starts.
-                    System.Threading.Thread.Sleep(1000);
-                    // Both lists are rebuilt from the on-screen rows on every attempt, so repeated
-                    // presses never add duplicate items.
-                    orderitems = new List<OrderItems>();
-                    items = new List<cOrderItem>();
-                    int intCount = 0;
-                    // Rows are matched by numeric view id rather than by child index. Each product
-                    // row, and each view in it, was given the id intRow (0, 1, 2, ...) in
-                    // OnCreate, so FindViewById(intCount) returns the intCount-th product row. The
-                    // Process Order row has no id set, so the lookup comes back null for it and it
-                    // is skipped.
-                    for (int i = 0; i < relt_Layout.ChildCount; i++)
+                    try
                     {
-                        if (relt_Layout.GetChildAt(i).GetType() == typeof(TableRow))
+                        // The one-second pause runs on the worker thread, so the progress dialog is on
+                        // screen before validation starts.
+                        System.Threading.Thread.Sleep(1000);
+                        // Both lists are rebuilt from the on-screen rows on every attempt, so repeated
+                        // presses never add duplicate items. Each attempt fills its own order list and
+                        // hands it to the field only when it is complete, so a second press cannot mix
+                        // its rows into this one.
+                        List<OrderItems> orderitems = new List<OrderItems>();
+                        items = new List<cOrderItem>();
+                        int intCount = 0;
+                        // Rows are matched by numeric view id rather than by child index. Each product
+                        // row, and each view in it, was given the id intRow (0, 1, 2, ...) in
+                        // OnCreate, so FindViewById(intCount) returns the intCount-th product row. The
+                        // Process Order row has no id set, so the lookup comes back null for it and it
+                        // is skipped.
+                        for (int i = 0; i < relt_Layout.ChildCount; i++)
                         {
-                            TableRow tr = FindViewById<TableRow>(intCount);
-                            if (tr != null)
+                            if (relt_Layout.GetChildAt(i).GetType() == typeof(TableRow))
                             {
-
-                                for (int x = 0; x < tr.ChildCount; x++)
+                                TableRow tr = FindViewById<TableRow>(intCount);
+                                if (tr != null)
                                 {
-                                    Android.Views.View y = tr.GetChildAt(x);
-                                    // Column order in a row is image, description, star, quantity
-                                    // box, max quantity. The first TextView seen is therefore the
-                                    // stock category. EditText derives from TextView but its exact
-                                    // type differs, so the GetType checks here do not confuse the
-                                    // two.
-                                    if (y.GetType() == typeof(TextView) && v_StockCatVal == "")
-                                    {
-                                        v_StockCatVal = y.FindViewById<TextView>(intCount).Text.ToString();
 
-                                    }
-                                    if (y.GetType() == typeof(EditText) && v_QtyVal == "")
+                                    for (int x = 0; x < tr.ChildCount; x++)
                                     {
-                                        v_QtyVal = y.FindViewById<EditText>(intCount).Text.ToString();
-                                        if (v_QtyVal == "")
+                                        Android.Views.View y = tr.GetChildAt(x);
+                                        // Column order in a row is image, description, star, quantity
+                                        // box, max quantity. The first TextView seen is therefore the
+                                        // stock category. EditText derives from TextView but its exact
+                                        // type differs, so the GetType checks here do not confuse the
+                                        // two.
+                                        if (y.GetType() == typeof(TextView) && v_StockCatVal == "")
                                         {
-                                            v_QtyVal = "0";
+                                            v_StockCatVal = y.FindViewById<TextView>(intCount).Text.ToString();
+
+                                        }
+                                        if (y.GetType() == typeof(EditText) && v_QtyVal == "")
+                                        {
+                                            v_QtyVal = y.FindViewById<EditText>(intCount).Text.ToString();
+                                            if (v_QtyVal == "")
+                                            {
+                                                v_QtyVal = "0";
+                                            }
+
+                                            if (v_QtyVal != "0")
+                                            {
+                                                bIsEmptyOrder = false;
+                                            }
+
+                                        }
+                                        // The max quantity is the numeric TextView after the
+                                        // quantity box, so a numeric description or star before the
+                                        // box is not taken for it. For a row with description
+                                        // "Prepaid", star "3", input "" and max "10", v_QtyMaxVal is
+                                        // the "10".
+                                        if (y.GetType() == typeof(TextView))
+                                        {
+
+                                            int n;
+
+                                            bool isNumeric = int.TryParse(y.FindViewById<TextView>(intCount).Text.ToString(), out n);
+
+                                            // Only the first numeric TextView after the box is kept,
+                                            // and it is what marks the row as complete. A row with no
+                                            // such TextView never completes, so intCount stays put and
+                                            // the next pass looks up the same row id again.
+                                            if (v_QtyMaxVal == "" & isNumeric & v_QtyVal != "")
+                                            {
+                                                v_QtyMaxVal = y.FindViewById<TextView>(intCount).Text.ToString();
+                                                bRowCompleted = true;
+                                            }
+
                                         }
 
-                                        if (v_QtyVal != "0")
-                                        {
-                                            bIsEmptyOrder = false;
-                                        }
+
 
                                     }
-                                    // This check also runs for the description TextView. A numeric
-                                    // description would be taken as the max quantity and would end
-                                    // the row early. For a row with description "Prepaid", star
-                                    // "3", input "" and max "10", the star "3" is the first
-                                    // numeric text and becomes v_QtyMaxVal, not the "10".
-                                    if (y.GetType() == typeof(TextView))
-                                    {
-
-                                        int n;
-
-                                        bool isNumeric = int.TryParse(y.FindViewById<TextView>(intCount).Text.ToString(), out n);
-
-                                        // Only the first numeric TextView is kept, and it is what
-                                        // marks the row as complete. A row with no numeric
-                                        // TextView never completes, so intCount stays put and the
-                                        // next pass looks up the same row id again.
-                                        if (v_QtyMaxVal == "" & isNumeric)
-                                        {
-                                            v_QtyMaxVal = y.FindViewById<TextView>(intCount).Text.ToString();
-                                            bRowCompleted = true;
-                                        }
-
-                                    }
-
-
 
                                 }
 
                             }
 
-                        }
-
-                        if (bRowCompleted == true)
-                        {
-                            // An empty box or a lone "-" counts as zero so that int.Parse below
-                            // does not throw. Any other non-numeric text still throws on this
-                            // worker thread, outside the try/catch in ProcessOrder.
-                            if ((v_QtyVal == "") || (v_QtyVal == "-"))
+                            if (bRowCompleted == true)
                             {
-                                v_QtyVal = "0";
-                            }
-                            // A single row over its limit blocks the whole order, but the loop
-                            // keeps going so that TotalQty and orderitems still cover every row.
-                            if (int.Parse(v_QtyVal) > int.Parse(v_QtyMaxVal))
-                            {
-                                bMorethanAllowedQTY = true;
-                            }
+                                // An empty box or a lone "-" counts as zero so that int.Parse below
+                                // does not throw. Any other non-numeric text still throws, and the
+                                // catch of this worker thread reports the order as failed.
+                                if ((v_QtyVal == "") || (v_QtyVal == "-"))
+                                {
+                                    v_QtyVal = "0";
+                                }
+                                // A single row over its limit blocks the whole order, but the loop
+                                // keeps going so that TotalQty and orderitems still cover every row.
+                                if (int.Parse(v_QtyVal) > int.Parse(v_QtyMaxVal))
+                                {
+                                    bMorethanAllowedQTY = true;
+                                }
 
-                            intCount++;
-                            bRowCompleted = false;
-                            // Zero-quantity rows are left out of the submitted order. Example:
-                            // inputs 20, 0 and 15 give two order items and TotalQty 35.
-                            if (v_QtyVal != "0")
-                            {
-                                orderitems.Add(new OrderItems { StockCat = v_StockCatVal, Qty = v_QtyVal });
+                                intCount++;
+                                bRowCompleted = false;
+                                // Zero-quantity rows are left out of the submitted order. Example:
+                                // inputs 20, 0 and 15 give two order items and TotalQty 35.
+                                if (v_QtyVal != "0")
+                                {
+                                    orderitems.Add(new OrderItems { StockCat = v_StockCatVal, Qty = v_QtyVal });
 
-                                TotalQty = int.Parse(v_QtyVal) + TotalQty;
+                                    TotalQty = int.Parse(v_QtyVal) + TotalQty;
                                 
-                            }
+                                }
                           
 
-                            v_StockCatVal = "";
-                            v_QtyVal = "";
-                            v_QtyMaxVal = "";
+                                v_StockCatVal = "";
+                                v_QtyVal = "";
+                                v_QtyMaxVal = "";
+                            }
                         }
-                    }
 
-                    // Checks run in a fixed order: empty order first, then the per-row limit, then
-                    // the delivery minimum. Each failure shows only its own message and dismisses
-                    // the progress dialog.
-                    if (bIsEmptyOrder == false)
-                    {
+                        this.orderitems = orderitems;
 
-                        if (bMorethanAllowedQTY == false)
+                        // Checks run in a fixed order: empty order first, then the per-row limit, then
+                        // the delivery minimum. Each failure shows only its own message and dismisses
+                        // the progress dialog.
+                        if (bIsEmptyOrder == false)
                         {
 
-                            // The RAM minimum applies to the sum across all products, not per row.
-                            // For example, 10 + 15 = 25 is refused, while 10 + 20 = 30 is allowed.
-                            if ((sDeliveryMethod == "RAM") && (TotalQty < 30))
+                            if (bMorethanAllowedQTY == false)
                             {
 
-                                AlertDialog.Builder alertDialog = new AlertDialog.Builder(this);
-
-                                alertDialog.SetMessage("Customers using RAM delivery method cannot order less than 30 sims. Please contact Talratra for further assistance.");
-                                alertDialog.SetIcon(Resource.Drawable.alerticon);
-                                alertDialog.SetTitle("Message");
-                                alertDialog.SetPositiveButton("Ok", (s1, e1) =>
+                                // The RAM minimum applies to the sum across all products, not per row.
+                                // For example, 10 + 15 = 25 is refused, while 10 + 20 = 30 is allowed.
+                                if ((sDeliveryMethod == "RAM") && (TotalQty < 30))
                                 {
+
+                                    AlertDialog.Builder alertDialog = new AlertDialog.Builder(this);
+
+                                    alertDialog.SetMessage("Customers using RAM delivery method cannot order less than 30 sims. Please contact Talratra for further assistance.");
+                                    alertDialog.SetIcon(Resource.Drawable.alerticon);
+                                    alertDialog.SetTitle("Message");
+                                    alertDialog.SetPositiveButton("Ok", (s1, e1) =>
+                                    {
+                                        RunOnUiThread(() =>
+                                        {
+                                            mDialog.Dismiss();
+                                        });
+
+                                    });
                                     RunOnUiThread(() =>
                                     {
-                                        mDialog.Dismiss();
+                                        alertDialog.Show();
                                     });
 
-                                });
-                                RunOnUiThread(() =>
+                                }
+                                else
                                 {
-                                    alertDialog.Show();
-                                });
-
-                            }
-                            else
-                            {
 
                            
-                            // A caller can set DetailsUpdated to skip the address confirmation
-                            // dialog and submit straight away.
-                            if (Intent.GetBooleanExtra("DetailsUpdated", false) == false)
-                            {
+                                // A caller can set DetailsUpdated to skip the address confirmation
+                                // dialog and submit straight away.
+                                if (Intent.GetBooleanExtra("DetailsUpdated", false) == false)
+                                {
 
 
-                                // The adapter is rebuilt on every submit so that the confirmation
-                                // dialog lists the current delivery addresses.
-                                listDeliveryAdrsAdapter = new DeliveryAdrsAdapter(this);
-                                AlertDialog.Builder alertDialog = new AlertDialog.Builder(this);
+                                    // The adapter is rebuilt on every submit so that the confirmation
+                                    // dialog lists the current delivery addresses.
+                                    listDeliveryAdrsAdapter = new DeliveryAdrsAdapter(this);
+                                    AlertDialog.Builder alertDialog = new AlertDialog.Builder(this);
 
-                                View view = ((LayoutInflater)this.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.ConfirmLocation, null);
-                                alertDialog.SetView(view);
+                                    View view = ((LayoutInflater)this.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.ConfirmLocation, null);
+                                    alertDialog.SetView(view);
 
-                                alertDialog.SetIcon(Resource.Drawable.Ok);
+                                    alertDialog.SetIcon(Resource.Drawable.Ok);
 
-                                alertDialog.SetTitle("Address Confirmation");
+                                    alertDialog.SetTitle("Address Confirmation");
 
-                                ListView listDRGAdrs = view.FindViewById<ListView>(Resource.Id.lstAdrs);
-                                listDRGAdrs.Adapter = listDeliveryAdrsAdapter;
+                                    ListView listDRGAdrs = view.FindViewById<ListView>(Resource.Id.lstAdrs);
+                                    listDRGAdrs.Adapter = listDeliveryAdrsAdapter;
 
-                                // CreateOrder runs inside this click handler, so the service call
-                                // happens on the thread that raises the dialog click.
-                                alertDialog.SetPositiveButton("Yes, Continue", (s1, e1) =>
+                                    // CreateOrder runs inside this click handler, so the service call
+                                    // happens on the thread that raises the dialog click.
+                                    alertDialog.SetPositiveButton("Yes, Continue", (s1, e1) =>
+                                    {
+
+                                        CreateOrder();
+                                        RunOnUiThread(() =>
+                                        {
+                                            mDialog.Dismiss();
+                                        });
+
+                                    });
+                                    alertDialog.SetNegativeButton("No, Update Details", (s2, e2) =>
+                                    {
+                                            var AccountIntent = new Intent(this, typeof(ActAccount));
+                                            // OrderCaptured tells the account screen that it was
+                                            // opened from an unfinished order.
+                                            AccountIntent.PutExtra("OrderCaptured", true);
+                                            RunOnUiThread(() =>
+                                            {
+                                                StartActivity(AccountIntent);
+                                                mDialog.Dismiss();
+                                        });
+
+
+                                    });
+
+                                    RunOnUiThread(() =>
+                                    {
+                                        alertDialog.Show();
+
+                                    });
+
+                                }
+                                else
                                 {
 
                                     CreateOrder();
@@ -848,61 +894,45 @@ namespace NorraNix
                                     {
                                         mDialog.Dismiss();
                                     });
-
-                                });
-                                alertDialog.SetNegativeButton("No, Update Details", (s2, e2) =>
-                                {
-                                        var AccountIntent = new Intent(this, typeof(ActAccount));
-                                        // OrderCaptured tells the account screen that it was
-                                        // opened from an unfinished order.
-                                        AccountIntent.PutExtra("OrderCaptured", true);
-                                        RunOnUiThread(() =>
-                                        {
-                                            StartActivity(AccountIntent);
-                                    });
-
-
-                                });
-
-                                RunOnUiThread(() =>
-                                {
-                                    alertDialog.Show();
-
-                                });
-
+                                }
+                                }
                             }
                             else
                             {
-
-                                CreateOrder();
+                                RunOnUiThread(() =>
+                                {
+                                    Android.Widget.Toast.MakeText(this, "You cannot order more than your allowed quantity.", ToastLength.Long).Show();
+                                });
                                 RunOnUiThread(() =>
                                 {
                                     mDialog.Dismiss();
                                 });
+
                             }
-                            }
+
                         }
                         else
                         {
                             RunOnUiThread(() =>
                             {
-                                Android.Widget.Toast.MakeText(this, "You cannot order more than your allowed quantity.", ToastLength.Long).Show();
+                                Android.Widget.Toast.MakeText(this, "You cannot send an empty order. All your quantities are zero.", ToastLength.Long).Show();
                             });
+
                             RunOnUiThread(() =>
                             {
                                 mDialog.Dismiss();
                             });
-
                         }
-
                     }
-                    else
+                    catch (System.Exception ex)
                     {
+                        // A failed call (the delivery addresses, or the order itself) is logged
+                        // and reported, and the progress dialog is closed.
+                        this.SendErrorLog(ex.Message.ToString());
                         RunOnUiThread(() =>
                         {
-                            Android.Widget.Toast.MakeText(this, "You cannot send an empty order. All your quantities are zero.", ToastLength.Long).Show();
+                            Android.Widget.Toast.MakeText(this, "Sorry, an error occured while processing your order. Please try again.", ToastLength.Long).Show();
                         });
-
                         RunOnUiThread(() =>
                         {
                             mDialog.Dismiss();

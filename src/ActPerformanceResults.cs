@@ -99,7 +99,7 @@ namespace NorraNix
 
                     // Asterisks are stripped before matching, so "3" and "***3" both show Star3.
                     // Empty, "0" and any value outside 1 to 5 fall back to Star0.
-                    switch (sStarRating.Replace("*", ""))
+                    switch (sStarRating.Trim('*') == "" ? sStarRating.Length.ToString() : sStarRating.Replace("*", ""))
                     {
                         case "": { imgRating.SetImageResource(Resource.Drawable.Star0); break; }
                         case "0": { imgRating.SetImageResource(Resource.Drawable.Star0); break; }
@@ -284,7 +284,7 @@ namespace NorraNix
         /// The query key joins two names with a comma to match the comma-joined values, e.g.
         /// "12345,YYYY-03" or "12345,Year to date".
         /// </summary>
-        private string GetDTO(string Period)
+        private string GetDTO(string Period, string sCustomerCode)
         {
             DTO dto = new DTO();
             dto.Query = "Performance Results";
@@ -350,158 +350,171 @@ namespace NorraNix
 
                 ThreadStart threadStart = new ThreadStart(delegate
                 {
-                    System.Threading.Thread.Sleep(1000);
-
-                    // A code such as "12345 (Branch)" is cut to "12345" by dropping everything
-                    // from the character before "(". A "(" at position 0 would give a negative
-                    // length and throw.
-                    if (sCustomerCode.Contains("("))
+                    try
                     {
-                        sCustomerCode = sCustomerCode.Substring(0, sCustomerCode.IndexOf("(") - 1);
-                    }
+                        System.Threading.Thread.Sleep(1000);
 
-                    WebService ws = new WebService();
-                    DataTable dtStats = ws.CallService(GetDTO(sPeriod));
-
-                    // A "Session Expired" reply opens the login screen. This method still goes on
-                    // to parse the same table afterwards.
-                    if (dtStats.getRowValue(0, 0) == "Session Expired")
-                    {
-                        RunOnUiThread(() => { progressDialog.SetMessage("Logging out..."); });
-                        System.Threading.Thread.Sleep(800);
-                        Intent LogInIntent = new Intent(this, typeof(ActMainActivity));
-                        StartActivity(LogInIntent);
-                    }
-
-                    string shipped = "0", connected = "0", rica = "0", smartrica = "0", ported = "0", activated = "0", recharged = "0";
-                    string shippedDateUpdated = "--", connectedDateUpdated = "--", ricaDateUpdated = "--", smartricaDateUpdated = "--", portedDateUpdated = "--", activatedDateUpdated = "--", recharged_ported_DateUpdated = "--";
-                    string strNetwork = "", PrevNetwork = "";
-
-                    // This array fixes the order in which networks appear in the list. A network
-                    // not named here is never shown, even if the service returns rows for it.
-                    string[] NetworkArray = new string[] { "CellC", "Vodacom", "MTN", "Virgin", "Telkom" };
-
-                    items = new List<cResultItem>();
-
-                    foreach (string Network in NetworkArray)
-                    {
-                        if (!PrevNetwork.Contains(Network))
+                        // A code such as "12345 (Branch)" is cut to "12345" by dropping everything
+                        // from the character before "(". A "(" at position 0 would give a negative
+                        // length and throw.
+                        if (sCustomerCode.Contains("("))
                         {
-                            shipped = "0";
-                            connected = "0";
-                            rica = "0";
-                            smartrica = "0";
-                            ported = "0";
-                            activated = "0";
-                            recharged = "0";
-                            shippedDateUpdated = "--";
-                            connectedDateUpdated = "--";
-                            ricaDateUpdated = "--";
-                            smartricaDateUpdated = "--";
-                            portedDateUpdated = "--";
-                            activatedDateUpdated = "--";
-                            recharged_ported_DateUpdated = "--";
-                            // All counters reset to "0" and dates to "--" for each network, so
-                            // values from one network never carry into the next.
-                            int RowCount = dtStats.getRowCount();
-                            string sRowNetwork = "";
-                            string strPackageValue = dtStats.getRowValue(0, 0);
+                            sCustomerCode = sCustomerCode.Substring(0, sCustomerCode.IndexOf("(") - 1);
+                        }
 
-                            // An empty table, or "NO DATA" in the first cell, yields no rows for
-                            // any network, and the "no data" label is shown.
-                            if (RowCount > 0 && strPackageValue != "NO DATA")
+                        WebService ws = new WebService();
+                        DataTable dtStats = ws.CallService(GetDTO(sPeriod, sCustomerCode));
+
+                        // A "Session Expired" reply opens the login screen, and the reply is not
+                        // parsed as results.
+                        if (dtStats.getRowValue(0, 0) == "Session Expired")
+                        {
+                            RunOnUiThread(() => { progressDialog.SetMessage("Logging out..."); });
+                            System.Threading.Thread.Sleep(800);
+                            Intent LogInIntent = new Intent(this, typeof(ActMainActivity));
+                            StartActivity(LogInIntent);
+                            RunOnUiThread(() => { progressDialog.Dismiss(); });
+                            return;
+                        }
+
+                        string shipped = "0", connected = "0", rica = "0", smartrica = "0", ported = "0", activated = "0", recharged = "0";
+                        string shippedDateUpdated = "--", connectedDateUpdated = "--", ricaDateUpdated = "--", smartricaDateUpdated = "--", portedDateUpdated = "--", activatedDateUpdated = "--", recharged_ported_DateUpdated = "--";
+                        string strNetwork = "", PrevNetwork = "";
+
+                        // This array fixes the order in which networks appear in the list. A network
+                        // not named here is never shown, even if the service returns rows for it.
+                        string[] NetworkArray = new string[] { "CellC", "Vodacom", "MTN", "Virgin", "Telkom" };
+
+                        // Each load fills its own list, so two overlapping loads do not write into
+                        // one another's results.
+                        List<cResultItem> items = new List<cResultItem>();
+
+                        foreach (string Network in NetworkArray)
+                        {
+                            if (!PrevNetwork.Contains(Network))
                             {
-                                bool bShowStat = false;
-                                for (int I = 0; I < RowCount; I++)
+                                shipped = "0";
+                                connected = "0";
+                                rica = "0";
+                                smartrica = "0";
+                                ported = "0";
+                                activated = "0";
+                                recharged = "0";
+                                shippedDateUpdated = "--";
+                                connectedDateUpdated = "--";
+                                ricaDateUpdated = "--";
+                                smartricaDateUpdated = "--";
+                                portedDateUpdated = "--";
+                                activatedDateUpdated = "--";
+                                recharged_ported_DateUpdated = "--";
+                                // All counters reset to "0" and dates to "--" for each network, so
+                                // values from one network never carry into the next.
+                                int RowCount = dtStats.getRowCount();
+                                string sRowNetwork = "";
+                                string strPackageValue = dtStats.getRowValue(0, 0);
+
+                                // An empty table, or "NO DATA" in the first cell, yields no rows for
+                                // any network, and the "no data" label is shown.
+                                if (RowCount > 0 && strPackageValue != "NO DATA")
                                 {
-                                    sRowNetwork = dtStats.getRowValue(I, "Network");
-                                    // Types can arrive with an escaped ampersand, and this
-                                    // unescaping is what lets "Ported & Recharged" match its case
-                                    // below.
-                                    string sType = dtStats.getRowValue(I, "Type").Replace("&amp;", "&");
-
-                                    // If several rows share a network and type, the last one wins.
-                                    // Unknown types still mark the network as present but change
-                                    // no value.
-                                    if (sRowNetwork == Network)
+                                    bool bShowStat = false;
+                                    for (int I = 0; I < RowCount; I++)
                                     {
-                                        bShowStat = true;
-                                        switch (sType)
-                                        {
-                                            case "Activated": { activated = dtStats.getRowValue(I, "Quantity"); activatedDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
-                                            case "Connected": { connected = dtStats.getRowValue(I, "Quantity"); connectedDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
-                                            case "RICA": { rica = dtStats.getRowValue(I, "Quantity"); ricaDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
-                                            case "SMARTRICA": { smartrica = dtStats.getRowValue(I, "Quantity"); smartricaDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
-                                            case "Shipped": { shipped = dtStats.getRowValue(I, "Quantity"); shippedDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
-                                            case "Ported": { ported = dtStats.getRowValue(I, "Quantity"); portedDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
-                                            case "Ported & Recharged": { recharged = dtStats.getRowValue(I, "Quantity"); recharged_ported_DateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
+                                        sRowNetwork = dtStats.getRowValue(I, "Network");
+                                        // Types can arrive with an escaped ampersand, and this
+                                        // unescaping is what lets "Ported & Recharged" match its case
+                                        // below.
+                                        string sType = dtStats.getRowValue(I, "Type").Replace("&amp;", "&");
 
+                                        // If several rows share a network and type, the last one wins.
+                                        // Unknown types still mark the network as present but change
+                                        // no value.
+                                        if (sRowNetwork == Network)
+                                        {
+                                            bShowStat = true;
+                                            switch (sType)
+                                            {
+                                                case "Activated": { activated = dtStats.getRowValue(I, "Quantity"); activatedDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
+                                                case "Connected": { connected = dtStats.getRowValue(I, "Quantity"); connectedDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
+                                                case "RICA": { rica = dtStats.getRowValue(I, "Quantity"); ricaDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
+                                                case "SMARTRICA": { smartrica = dtStats.getRowValue(I, "Quantity"); smartricaDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
+                                                case "Shipped": { shipped = dtStats.getRowValue(I, "Quantity"); shippedDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
+                                                case "Ported": { ported = dtStats.getRowValue(I, "Quantity"); portedDateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
+                                                case "Ported & Recharged": { recharged = dtStats.getRowValue(I, "Quantity"); recharged_ported_DateUpdated = dtStats.getRowValue(I, "DateUpdated"); break; }
+
+                                            }
                                         }
                                     }
-                                }
 
-                                // For the current or previous month, a zero is shown as "-" rather
-                                // than "0". Dates are left as they are.
-                                if (bIsCurrentMonth == true)
-                                {
-                                    if (activated == "0") { activated = "-"; };
-                                    if (connected == "0") { connected = "-"; };
-                                    if (rica == "0") { rica = "-"; };
-                                    if (smartrica == "0") { smartrica = "-"; };
-                                    if (shipped == "0") { shipped = "-"; };
-                                    if (ported == "0") { ported = "-"; };
-                                    if (recharged == "0") { recharged = "-"; };
-                                }
-
-                                // A network gets a row only if at least one result row named it.
-                                // Networks with no rows are omitted rather than shown as zeros.
-                                if (bShowStat == true)
-                                {
-                                    items.Add(new cResultItem
+                                    // For the current or previous month, a zero is shown as "-" rather
+                                    // than "0". Dates are left as they are.
+                                    if (bIsCurrentMonth == true)
                                     {
-                                        Network = Network,
-                                        Shipped = shipped,
-                                        Connected = connected,
-                                        Rica = rica,
-                                        SmartRica = smartrica,
-                                        Ported = ported,
-                                        Activated = activated,
-                                        Ported_Recharged = recharged,
-                                        ShippedDateUpdated = shippedDateUpdated,
-                                        ConnectedDateUpdated = connectedDateUpdated,
-                                        ActivatedDateUpdated = activatedDateUpdated,
-                                        RicaDateUpdated = ricaDateUpdated,
-                                        SmartRicaDateUpdated = smartricaDateUpdated,
-                                        PortedDateUpdated = portedDateUpdated,
-                                        Ported_RechargedPortedDateUpdated = recharged_ported_DateUpdated,
-                                        IsCurrentMonth = bIsCurrentMonth
-                                    });
+                                        if (activated == "0") { activated = "-"; };
+                                        if (connected == "0") { connected = "-"; };
+                                        if (rica == "0") { rica = "-"; };
+                                        if (smartrica == "0") { smartrica = "-"; };
+                                        if (shipped == "0") { shipped = "-"; };
+                                        if (ported == "0") { ported = "-"; };
+                                        if (recharged == "0") { recharged = "-"; };
+                                    }
+
+                                    // A network gets a row only if at least one result row named it.
+                                    // Networks with no rows are omitted rather than shown as zeros.
+                                    if (bShowStat == true)
+                                    {
+                                        items.Add(new cResultItem
+                                        {
+                                            Network = Network,
+                                            Shipped = shipped,
+                                            Connected = connected,
+                                            Rica = rica,
+                                            SmartRica = smartrica,
+                                            Ported = ported,
+                                            Activated = activated,
+                                            Ported_Recharged = recharged,
+                                            ShippedDateUpdated = shippedDateUpdated,
+                                            ConnectedDateUpdated = connectedDateUpdated,
+                                            ActivatedDateUpdated = activatedDateUpdated,
+                                            RicaDateUpdated = ricaDateUpdated,
+                                            SmartRicaDateUpdated = smartricaDateUpdated,
+                                            PortedDateUpdated = portedDateUpdated,
+                                            Ported_RechargedPortedDateUpdated = recharged_ported_DateUpdated,
+                                            IsCurrentMonth = bIsCurrentMonth
+                                        });
+                                    }
                                 }
                             }
+                            // strNetwork is never assigned, so PrevNetwork stays empty and the
+                            // Contains check above always passes.
+                            PrevNetwork = PrevNetwork + strNetwork;
                         }
-                        // strNetwork is never assigned, so PrevNetwork stays empty and the
-                        // Contains check above always passes.
-                        PrevNetwork = PrevNetwork + strNetwork;
+
+                        RunOnUiThread(() =>
+                        {
+                            this.items = items;
+                            listAdapter = new ResultsAdapter(this, items);
+                            FindViewById<ListView>(Resource.Id.lstResults).Adapter = listAdapter;
+
+                            TextView txtNoDatafound = this.FindViewById<TextView>(Resource.Id.txtNoDatafound);
+
+                            // With no network rows at all, the "no data" label replaces the empty
+                            // list.
+                            if (listAdapter.Count < 1)
+                            {
+                                txtNoDatafound.Visibility = ViewStates.Visible;
+                            }
+                            else
+                            {
+                                txtNoDatafound.Visibility = ViewStates.Gone;
+                            }
+                        });
                     }
-
-                    RunOnUiThread(() =>
+                    catch (Exception exp)
                     {
-                        listAdapter = new ResultsAdapter(this, items);
-                        FindViewById<ListView>(Resource.Id.lstResults).Adapter = listAdapter;
-
-                        TextView txtNoDatafound = this.FindViewById<TextView>(Resource.Id.txtNoDatafound);
-
-                        // With no network rows at all, the "no data" label replaces the empty
-                        // list.
-                        if (listAdapter.Count < 1)
-                        {
-                            txtNoDatafound.Visibility = ViewStates.Visible;
-                        }
-                        else
-                        {
-                            txtNoDatafound.Visibility = ViewStates.Gone;
-                        }
-                    });
+                        // A failed call is logged, and the progress dialog below still closes.
+                        SendErrorLog(exp.Message);
+                    }
 
                     RunOnUiThread(() => { progressDialog.Dismiss(); });
                 });
@@ -561,9 +574,9 @@ namespace NorraNix
 
             for (int n = 0; n < months.Length; n++)
             {
-                // Month names come from the device culture, but the spinner handler only matches
-                // English names. Any other name leaves sPeriod as the raw text.
-                months[n] = n == (months.Length - 1) ? "Year to date" : string.Format("{0:MMMM}", DateTime.Now.AddMonths(-n)); 
+                // Month names are English whatever the device culture, as the spinner handler
+                // matches English names only.
+                months[n] = n == (months.Length - 1) ? "Year to date" : string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:MMMM}", DateTime.Now.AddMonths(-n)); 
            }
 
             return months;
@@ -694,13 +707,13 @@ namespace NorraNix
             }
 
             // Both the current month and the one before count as "current", so zeros show as "-".
-            // In March, March and February are flagged. With iIndex 0 for "Year to date", it is
-            // flagged only in January.
+            // In March, March and February are flagged; in January, January and December.
+            // "Year to date" (iIndex 0) is never flagged.
             if (DateTime.Now.Month == iIndex)
             {
                 bIsCurrentMonth = true;
             }
-            else if(DateTime.Now.Month -  iIndex ==1)
+            else if(iIndex > 0 && (DateTime.Now.Month - iIndex + 12) % 12 == 1)
             {
                 bIsCurrentMonth = true;
             }

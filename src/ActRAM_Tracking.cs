@@ -83,7 +83,7 @@ namespace NorraNix
             ImageView imgStarRating = FindViewById<ImageView>(Resource.Id.img_Star_Rating);
             // Any asterisks are removed before matching, so "3*" and "3" both show three stars. An
             // empty value or any value outside 0 to 5 shows the zero-star image.
-            switch (sStarRating.Replace("*", ""))
+            switch (sStarRating.Trim('*') == "" ? sStarRating.Length.ToString() : sStarRating.Replace("*", ""))
             {
                 case "":
                     imgStarRating.SetImageResource(Resource.Drawable.zeroStar);
@@ -175,12 +175,12 @@ namespace NorraNix
                 mDialog.SetMessage("Loading RAM information...");
                 mDialog.SetCancelable(true);
                 mDialog.Show();
-                // The worker thread hands everything to the UI thread. The list fill and the
-                // dialog dismissal are posted in that order, so the dialog closes after the list
-                // has been set.
+                // The worker thread makes the tracking calls and hands the views to the UI
+                // thread. The list fill and the dialog dismissal are posted in that order, so the
+                // dialog closes after the list has been set; a failed call is logged.
                 new System.Threading.Thread(new System.Threading.ThreadStart(delegate
                 {
-                    RunOnUiThread(() =>
+                    try
                     {
                         items = new List<cRAMTrackingItems>();
 
@@ -232,35 +232,42 @@ namespace NorraNix
                         // appears last in the response is shown at the top.
                         items.Reverse();
 
-                        TableLayout table = FindViewById<TableLayout>(Resource.Id.tblMain);
-
-                        // Get our listview
-                        var listView = FindViewById<ListView>(Resource.Id.ramList);
-                        listAdapter = new RAMTrackingAdapter(this, items);
-                        listView.Adapter = listAdapter;
-
-                        // The table and the no-data text are always toggled as opposites, both
-                        // driven by the adapter count.
-                        if (listAdapter.Count < 1)
+                        RunOnUiThread(() =>
                         {
-                            table.Visibility = ViewStates.Gone;
-                        }
-                        else
-                        {
-                            table.Visibility = ViewStates.Visible;
-                        }
+                            TableLayout table = FindViewById<TableLayout>(Resource.Id.tblMain);
 
-                        TextView txtNoOption = FindViewById<TextView>(Resource.Id.txtNoRAMLogic);
+                            // Get our listview
+                            var listView = FindViewById<ListView>(Resource.Id.ramList);
+                            listAdapter = new RAMTrackingAdapter(this, items);
+                            listView.Adapter = listAdapter;
+
+                            // The table and the no-data text are always toggled as opposites, both
+                            // driven by the adapter count.
+                            if (listAdapter.Count < 1)
+                            {
+                                table.Visibility = ViewStates.Gone;
+                            }
+                            else
+                            {
+                                table.Visibility = ViewStates.Visible;
+                            }
+
+                            TextView txtNoOption = FindViewById<TextView>(Resource.Id.txtNoRAMLogic);
                         
-                        if (listAdapter.Count < 1)
-                        {
-                            txtNoOption.Visibility = ViewStates.Visible;
-                        }
-                        else
-                        {
-                            txtNoOption.Visibility = ViewStates.Gone;
-                        }
-                    });
+                            if (listAdapter.Count < 1)
+                            {
+                                txtNoOption.Visibility = ViewStates.Visible;
+                            }
+                            else
+                            {
+                                txtNoOption.Visibility = ViewStates.Gone;
+                            }
+                        });
+                    }
+                    catch (Exception ex)
+                    {
+                        SendErrorLog(ex.Message);
+                    }
 
                     RunOnUiThread(() =>
                     {

@@ -94,10 +94,19 @@ namespace NorraNix
                             }
 
                             WebService serv = new WebService();
-                            DataTable dt = serv.CallService(GetDTO(cellNumber));
                             // The service's outcome is the text in the first cell of the first
-                            // row.
-                            strCreateResult = dt.getRowValue(0, 0).ToString();
+                            // row. A failed call, or a reply without rows, leaves it empty, so
+                            // the error message shows.
+                            strCreateResult = "";
+                            try
+                            {
+                                DataTable dt = serv.CallService(GetDTO(cellNumber));
+                                strCreateResult = dt.getRowValue(0, 0).ToString();
+                            }
+                            catch (Exception ex)
+                            {
+                                SendErrorLog(ex.Message);
+                            }
 
                             // The checks run in order: an exact "Success" first, then any text
                             // containing "App user", then any containing "Login". A reply

@@ -35,14 +35,14 @@ namespace NorraNix
                 listAdapter = new SubAccountsAdapter(this);
                 ListView listAccountsView = FindViewById<ListView>(Resource.Id.listSubAccountView);
                 listAccountsView.Adapter = listAdapter;
-                // The ListView still belongs to the activity layout when it is passed to the
-                // dialog. Android refuses a view that already has a parent, which sends control to
-                // the catch below.
+                // Android refuses a view that already has a parent, so the ListView is taken out
+                // of the activity layout before it is passed to the dialog.
+                ((ViewGroup)listAccountsView.Parent).RemoveView(listAccountsView);
                 alert.SetView(listAccountsView);
 
                 alert.Show();
 
-                // Attached after Show, so it is skipped when the dialog throws.
+                // Attached after Show, so it is skipped if Show throws.
                 listAccountsView.ItemClick += new System.EventHandler<Android.Widget.AdapterView.ItemClickEventArgs>(listAccountsView_ItemClick);
 
 

@@ -85,9 +85,9 @@ namespace NorraNix
                 lbl_WorkingAddress.Text = sCustomerCode;
 
                 var img = FindViewById<ImageView>(Resource.Id.imgStarRating);
-                // Star characters are removed first, so "***" becomes empty and shows zero stars.
-                // Any value outside 0 to 5 also shows zero stars.
-                switch (sStarRating.Replace("*", ""))
+                // A rating of stars only is counted, so "***" shows three stars; otherwise star
+                // characters are removed first. Any value outside 0 to 5 shows zero stars.
+                switch (sStarRating.Trim('*') == "" ? sStarRating.Length.ToString() : sStarRating.Replace("*", ""))
                 {
                   case "":
                       img.SetImageResource(Resource.Drawable.zerostars);
@@ -347,142 +347,156 @@ namespace NorraNix
 
             new System.Threading.Thread(new ThreadStart(delegate
             {
-                 System.Threading.Thread.Sleep(1000);
-
-                 string v_StockCatVal = "";
-                 string v_QtyVal = "";
-                 
-                 topuporderitems = new List<TopUpOrderItems>();
-                 items = new List<cTopUpOrderItem>();
-
-                 int loop_control = 0;                
-                 int TotalQty = 0;
-
-                 // This reads views from a background thread. The wait above gives the progress
-                 // dialog time to show before the scan starts.
-                 for (int i = 0; i < tblLayout_TopUp.ChildCount; i++)
+                 try
                  {
-                     // Only TableRow children count here. The Place Order row is also a TableRow,
-                     // so the id lookup runs past the last category row and returns null there,
-                     // and that row adds nothing.
-                     if (tblLayout_TopUp.GetChildAt(i).GetType() == typeof(TableRow))
+                     System.Threading.Thread.Sleep(1000);
+
+                     string v_StockCatVal = "";
+                     string v_QtyVal = "";
+                 
+                     // Each attempt fills its own list and hands it to the field only when it is
+                     // complete, so a second press cannot mix its rows into this order.
+                     List<TopUpOrderItems> topuporderitems = new List<TopUpOrderItems>();
+                     items = new List<cTopUpOrderItem>();
+
+                     int loop_control = 0;                
+                     int TotalQty = 0;
+
+                     // This reads views from a background thread. The wait above gives the progress
+                     // dialog time to show before the scan starts.
+                     for (int i = 0; i < tblLayout_TopUp.ChildCount; i++)
                      {
-                         // Rows are looked up by id rather than by child index. Populate_Data
-                         // gives each category row, its TextView and its EditText the id 0, 1, 2
-                         // and so on, and the header row is skipped. This only works while those
-                         // ids stay sequential and start at zero.
-                         TableRow tr = (TableRow)FindViewById<TableRow>(loop_control);
-                         if (tr != null)
-                         {                            
-                             for (int j = 0; j < tr.ChildCount; j++)
-                             {
-                                 View tbc = (View)tr.GetChildAt(j);
-
-                                 if (tbc.GetType() == typeof(TextView))
+                         // Only TableRow children count here. The Place Order row is also a TableRow,
+                         // so the id lookup runs past the last category row and returns null there,
+                         // and that row adds nothing.
+                         if (tblLayout_TopUp.GetChildAt(i).GetType() == typeof(TableRow))
+                         {
+                             // Rows are looked up by id rather than by child index. Populate_Data
+                             // gives each category row, its TextView and its EditText the id 0, 1, 2
+                             // and so on, and the header row is skipped. This only works while those
+                             // ids stay sequential and start at zero.
+                             TableRow tr = (TableRow)FindViewById<TableRow>(loop_control);
+                             if (tr != null)
+                             {                            
+                                 for (int j = 0; j < tr.ChildCount; j++)
                                  {
-                                     // Each row holds exactly one TextView and one EditText. The
-                                     // empty checks take the first value found and ignore any
-                                     // later match, until the pair is reset further down.
-                                     if (v_StockCatVal == "")
+                                     View tbc = (View)tr.GetChildAt(j);
+
+                                     if (tbc.GetType() == typeof(TextView))
                                      {
-                                         v_StockCatVal = tbc.FindViewById<TextView>(loop_control).Text;
+                                         // Each row holds exactly one TextView and one EditText. The
+                                         // empty checks take the first value found and ignore any
+                                         // later match, until the pair is reset further down.
+                                         if (v_StockCatVal == "")
+                                         {
+                                             v_StockCatVal = tbc.FindViewById<TextView>(loop_control).Text;
+                                         }
                                      }
-                                 }
 
-                                 if (tbc.GetType() == typeof(EditText))
-                                 {
-                                     if (v_QtyVal == "")
+                                     if (tbc.GetType() == typeof(EditText))
                                      {
-                                         v_QtyVal = tbc.FindViewById<EditText>(loop_control).Text;
                                          if (v_QtyVal == "")
                                          {
-                                             v_QtyVal = "0";
+                                             v_QtyVal = tbc.FindViewById<EditText>(loop_control).Text;
+                                             if (v_QtyVal == "")
+                                             {
+                                                 v_QtyVal = "0";
+                                             }
+                                             // A row only counts as complete once its quantity field
+                                             // has been read. Reaching this point moves loop_control
+                                             // on to the next id.
+                                             bRowCompleted = true;
                                          }
-                                         // A row only counts as complete once its quantity field
-                                         // has been read. Reaching this point moves loop_control
-                                         // on to the next id.
-                                         bRowCompleted = true;
                                      }
-                                 }
-                             }                             
-                         }
+                                 }                             
+                             }
 
-                     }
-                     if (bRowCompleted == true)
-                     {
-                         // A field can hold only "-" when it is partly typed. That value is
-                         // treated as zero here, because int.Parse would throw on it.
-                         if (v_QtyVal == "" || v_QtyVal == "-")
-                         {
-                           v_QtyVal = "0";
                          }
-                         
-                         
-                         loop_control = loop_control + 1;
-                         bRowCompleted = false;
-                         
-                         // Zero quantities are left out of the order, so only non-zero categories
-                         // reach the DTO. For example, entries of 3, 0 and 2 send two items and
-                         // give TotalQty = 5.
-                         if (v_QtyVal != "0")
+                         if (bRowCompleted == true)
                          {
-                             topuporderitems.Add(new TopUpOrderItems
+                             // A field can hold only "-" when it is partly typed. That value is
+                             // treated as zero here, because int.Parse would throw on it.
+                             if (v_QtyVal == "" || v_QtyVal == "-")
                              {
-                                 StockCat = v_StockCatVal,
-                                 Qty = v_QtyVal
-                             });
-
-                             // int.Parse still throws on text such as "-5". The length filter
-                             // allows five characters, so the largest value is 99999. The loop
-                             // runs on a background thread, outside the try block of this method,
-                             // so that exception is not sent through SendErrorLog.
-                             TotalQty = int.Parse(v_QtyVal) + TotalQty;
-                         }
+                               v_QtyVal = "0";
+                             }
                          
-                         v_StockCatVal = "";
-                         v_QtyVal = "";
+                         
+                             loop_control = loop_control + 1;
+                             bRowCompleted = false;
+                         
+                             // Zero quantities are left out of the order, so only non-zero categories
+                             // reach the DTO. For example, entries of 3, 0 and 2 send two items and
+                             // give TotalQty = 5.
+                             if (v_QtyVal != "0")
+                             {
+                                 topuporderitems.Add(new TopUpOrderItems
+                                 {
+                                     StockCat = v_StockCatVal,
+                                     Qty = v_QtyVal
+                                 });
+
+                                 // int.Parse still throws on text that is not a whole number, such
+                                 // as "5-". The length filter allows five characters, so the largest
+                                 // value is 99999. The catch of this worker thread logs that
+                                 // exception and reports the order as failed.
+                                 TotalQty = int.Parse(v_QtyVal) + TotalQty;
+                             }
+                         
+                             v_StockCatVal = "";
+                             v_QtyVal = "";
+                         }
+                     }
+                
+                     // "Select Payment Method" is treated as the prompt entry rather than a real
+                     // choice. An empty value means no item has been selected yet.
+                     if (sPaymentMethod == "Select Payment Method" || sPaymentMethod == "")
+                     {
+                         this.RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "Please payment method.", ToastLength.Long).Show());                     
+                         this.RunOnUiThread(() => mDialog.Dismiss());
+                         return;
+
+                     }
+                
+                     // The total must equal _iQuantityAllowed exactly. For example, with an allowance
+                     // of 10, the entries 4 and 6 are accepted, while 4 and 5 or 6 and 6 are rejected
+                     // with a toast.
+                     if (TotalQty != 0)
+                     {
+
+                       //Validate that qty required.
+                       if (TotalQty == _iQuantityAllowed)
+                       {
+                         // CreateOrder makes a blocking web call. It runs here on the worker thread,
+                         // and the dialog is dismissed only after it returns.
+                         this.topuporderitems = topuporderitems;
+                       CreateOrder();
+                         this.RunOnUiThread(() => mDialog.Dismiss());
+                       }
+                       else if (TotalQty < _iQuantityAllowed)
+                       {
+                         this.RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "You cannot order less than " + _iQuantityAllowed.ToString() + " for the package you chose. You must order excactly " + _iQuantityAllowed.ToString() + " quantities.", ToastLength.Long).Show());                    
+                         this.RunOnUiThread(() => mDialog.Dismiss());
+                       }
+                       else if (TotalQty > _iQuantityAllowed)
+                       {
+                         this.RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "You cannot order more than " + _iQuantityAllowed.ToString() + " for the package you chose. You must order excactly " + _iQuantityAllowed.ToString() + " quantities.", ToastLength.Long).Show());                    
+                         this.RunOnUiThread(() => mDialog.Dismiss()); 
+                       }                   
+                                     
+                     }
+                     else
+                     {
+                       this.RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "You cannot send an Empty order. All your quantities are zero.", ToastLength.Long).Show());                    
+                       this.RunOnUiThread(() => mDialog.Dismiss());
                      }
                  }
-                
-                 // "Select Payment Method" is treated as the prompt entry rather than a real
-                 // choice. An empty value means no item has been selected yet.
-                 if (sPaymentMethod == "Select Payment Method" || sPaymentMethod == "")
+                 catch (Exception ex)
                  {
-                     this.RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "Please payment method.", ToastLength.Long).Show());                     
-                     this.RunOnUiThread(() => mDialog.Dismiss());
-                     return;
-
-                 }
-                
-                 // The total must equal _iQuantityAllowed exactly. For example, with an allowance
-                 // of 10, the entries 4 and 6 are accepted, while 4 and 5 or 6 and 6 are rejected
-                 // with a toast.
-                 if (TotalQty != 0)
-                 {
-
-                   //Validate that qty required.
-                   if (TotalQty == _iQuantityAllowed)
-                   {
-                     // CreateOrder makes a blocking web call. It runs here on the worker thread,
-                     // and the dialog is dismissed only after it returns.
-                     CreateOrder();
-                     this.RunOnUiThread(() => mDialog.Dismiss());
-                   }
-                   else if (TotalQty < _iQuantityAllowed)
-                   {
-                     this.RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "You cannot order less than " + _iQuantityAllowed.ToString() + " for the package you chose. You must order excactly " + _iQuantityAllowed.ToString() + " quantities.", ToastLength.Long).Show());                    
-                     this.RunOnUiThread(() => mDialog.Dismiss());
-                   }
-                   else if (TotalQty > _iQuantityAllowed)
-                   {
-                     this.RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "You cannot order more than " + _iQuantityAllowed.ToString() + " for the package you chose. You must order excactly " + _iQuantityAllowed.ToString() + " quantities.", ToastLength.Long).Show());                    
-                     this.RunOnUiThread(() => mDialog.Dismiss()); 
-                   }                   
-                                     
-                 }
-                 else
-                 {
-                   this.RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "You cannot send an Empty order. All your quantities are zero.", ToastLength.Long).Show());                    
+                   // A quantity that is not a whole number, or a failed order call, is logged and
+                   // reported, and the progress dialog is closed.
+                   SendErrorLog(ex.Message);
+                   this.RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "Sorry, an error occured while processing your order. Please try again.", ToastLength.Long).Show());
                    this.RunOnUiThread(() => mDialog.Dismiss());
                  }
 
@@ -620,8 +634,8 @@ namespace NorraNix
             DataTable Packages_Result = Packages.CallService(GetPackagesDTO());
             int iRecordCount = Packages_Result.getRowCount();
 
-            // If the service answers "NO DATA" the array keeps one null entry, which the spinner
-            // then shows as a package.
+            // If the service answers "NO DATA" the list is left empty, as a null entry would
+            // crash the spinner that shows it.
             string[] items = new string[iRecordCount];
 
             if (iRecordCount > 0 && ((string)Packages_Result.getRowValue(0 , 0)).ToString() != "NO DATA")
@@ -630,6 +644,10 @@ namespace NorraNix
                 {
                   items[i] = ((object)Packages_Result.getRowValue(i, "ProductName")).ToString();
                 }               
+            }
+            else
+            {
+                items = new string[0];
             }
          return items;
         }    
@@ -651,6 +669,10 @@ namespace NorraNix
                 {
                     items[i] = ((object)PaymentMethods_Result.getRowValue(i, "PaymentMethod")).ToString();
                 }               
+            }
+            else
+            {
+                items = new string[0];
             }
          return items;
         }

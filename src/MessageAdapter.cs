@@ -115,7 +115,9 @@ namespace NorraNix
             var adapterItem = items[position];
 
             var view = (convertView ?? context.LayoutInflater.Inflate(Resource.Layout.messagefolder, parent, false)) as LinearLayout;
-
+            // A recycled row may still show another thread's badge; it shows again below only for
+            // this thread's own unread messages.
+            ((TextView)view.FindViewById<TextView>(Resource.Id.textView52)).Visibility = ViewStates.Gone;
 
             // A status call is made only for threads with incoming messages that are not the
             // stored ReadRow. It is a network call per GetView, repeated whenever a row scrolls

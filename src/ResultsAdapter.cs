@@ -94,9 +94,8 @@ namespace NorraNix
 			{
 				view.FindViewById<TableRow>(Resource.Id.RowPortedRechargedHeading).Visibility = ViewStates.Visible;
 			}
-			// Update dates show only for the current month. This branch only hides them and never
-			// sets them back to visible, so a recycled view that once held a past month keeps them
-			// hidden.
+			// Update dates show only for the current month. Both branches set visibility because a
+			// recycled row may come from another month.
 			if(item.IsCurrentMonth == false)
 			{
 				view.FindViewById<TextView>(Resource.Id.txtTypeUpdated).Visibility = ViewStates.Gone;
@@ -109,6 +108,17 @@ namespace NorraNix
 				view.FindViewById<TextView>(Resource.Id.txtActivatedUpdated).Visibility = ViewStates.Gone;
 
 
+			}
+			else
+			{
+				view.FindViewById<TextView>(Resource.Id.txtTypeUpdated).Visibility = ViewStates.Visible;
+				view.FindViewById<TextView>(Resource.Id.txtShippedUpdated).Visibility = ViewStates.Visible;
+				view.FindViewById<TextView>(Resource.Id.txtRicaUpdated).Visibility = ViewStates.Visible;
+				view.FindViewById<TextView>(Resource.Id.txtSmartRicaUpdated).Visibility = ViewStates.Visible;
+				view.FindViewById<TextView>(Resource.Id.txtConnectedUpdated).Visibility = ViewStates.Visible;
+				view.FindViewById<TextView>(Resource.Id.txtPortedUpdated).Visibility = ViewStates.Visible;
+				view.FindViewById<TextView>(Resource.Id.txtPortedANDRachargedUpdated).Visibility = ViewStates.Visible;
+				view.FindViewById<TextView>(Resource.Id.txtActivatedUpdated).Visibility = ViewStates.Visible;
 			}
 			return view;
 		}

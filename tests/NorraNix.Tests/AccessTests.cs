@@ -59,6 +59,15 @@ namespace NorraNix.Tests
             Assert.IsType<ActRegistration>(Dev.Top);
             Assert.Empty(BackEnd.Outbox);
 
+            // No network: the same error text, and it stays on Registration.
+            BackEnd.Unreachable = true;
+            Dev.Type("txtCell_New", "27831112222");
+            Dev.Click("btnCreateAccount");
+            WaitForDialog("Sorry, an error occured while creating your account");
+            Dev.Button(true);
+            Assert.IsType<ActRegistration>(Dev.Top);
+            BackEnd.Unreachable = false;
+
             // An unused login: its details are sent again, and OK goes to the login screen.
             Dev.Type("txtCell_New", "27832223333");
             Dev.Click("btnCreateAccount");
@@ -108,6 +117,14 @@ namespace NorraNix.Tests
             Assert.Equal("Password number is a required field", LoginToast("", ""));
             Assert.Equal("Password number is a required field", LoginToast(MasterCell, ""));
             Assert.Equal("Cellphone number is a required field", LoginToast("", MasterPassword));
+
+            // No network: the progress dialog closes and the login screen stays.
+            BackEnd.Unreachable = true;
+            Dev.Type("txtUsername", MasterCell);
+            Dev.Type("txtPassword", MasterPassword);
+            Dev.Click("btnLogin");
+            Wait(() => Dev.OpenDialog == null);
+            BackEnd.Unreachable = false;
 
             Assert.IsType<ActMainActivity>(Dev.Top);
             Assert.Empty(BackEnd.Sessions);
@@ -218,6 +235,8 @@ namespace NorraNix.Tests
         [Fact]
         public void J5_FirstLoginYesChangesThePasswordWhichThenLogsIn()
         {
+            Dev.Back();
+            Dev.Check("chkRemember");
             LogIn("27832223333", "Temp5678");
             Assert.Contains("Would you like to change your password?", Dev.Screen());
             Dev.Button(true);
@@ -238,8 +257,11 @@ namespace NorraNix.Tests
             Dev.Button(true);
             WaitFor<ActPerformanceResults>();
             Assert.Null(Dev.OpenDialog);
+            // The remembered password is the new one.
             LogOut();
-            LogIn("27832223333", "Fresh4321");
+            Assert.Equal("Fresh4321", Text("txtPassword"));
+            Dev.Click("btnLogin");
+            WaitFor<ActPerformanceResults>();
             Assert.Null(Dev.OpenDialog);
             AssertNoErrors();
         }

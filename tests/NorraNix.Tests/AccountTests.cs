@@ -40,6 +40,10 @@ namespace NorraNix.Tests
             Dev.Click("btnUpdateAccount");
             Assert.Contains("Your changes have successfully been made.", Dev.Screen());
             Dev.Button(true);
+            // The reloaded screen opens one linked-accounts dialog a tap.
+            Dev.Click("btnUsers");
+            Dev.Button(true);
+            Assert.Null(Dev.OpenDialog);
 
             Customer customer = Stored("TT1001");
             Assert.Equal("Randburg", customer.City);

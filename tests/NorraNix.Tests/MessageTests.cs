@@ -42,6 +42,8 @@ namespace NorraNix.Tests
             Assert.Equal("1", TextOf(threads[0], Resource.Id.textView52));
             Assert.False(Shown(threads[1], Resource.Id.textView52));
             Assert.Equal("1", TextOf(threads[2], Resource.Id.textView52));
+            // A row recycled from a badged thread shows no badge for a read one.
+            Assert.False(Shown(Row("MessageList", 1, threads[0]), Resource.Id.textView52));
 
             Dev.ClickItem("MessageList", 2);
             Assert.Equal("129", Pref("ReadRow"));
@@ -128,6 +130,14 @@ namespace NorraNix.Tests
             WaitForToast("You cannot send a blank message.");
             WaitLoaded();
             Assert.Equal(threads, BackEnd.Threads.Count);
+
+            // No network: the error toast, and the dialog closes.
+            BackEnd.Unreachable = true;
+            Dev.Type("txtComposeMessage", "Who is my sales rep?");
+            Dev.Click("btnSendMessage");
+            WaitForToast("Sorry, an error occured while sending your message. Please try again.");
+            WaitLoaded();
+            BackEnd.Unreachable = false;
 
             Assert.Equal("Select Recipient", Selected("spnMessageType"));
             Dev.Type("txtComposeMessage", "Who is my sales rep?");

@@ -47,6 +47,8 @@ namespace NorraNix.Tests
         [Fact]
         public void J9_NewSimOrderConfirmedIsRecordedShownInStatusesAndBlocksASecondOrder()
         {
+            // A star given as a digit is not taken for the row's maximum (60).
+            BackEnd.Allowances.Single(a => a.Customer == "TT1001" && a.StockCat == "CELLC Prepaid").Star = "3";
             LogIn();
             OpenFromPerformance<ActOrder_New>("mnuNewOrder");
             Assert.True(Visible("relt_Layout"));
@@ -107,6 +109,13 @@ namespace NorraNix.Tests
             Dev.Button(true);
             Wait(() => Dev.OpenDialog == null);
             Assert.Null(NewRequest("TT1001"));
+
+            // No network: the order fails with the error toast.
+            BackEnd.Unreachable = true;
+            Order("10", "", "20");
+            WaitForToast("Sorry, an error occured while processing your order. Please try again.");
+            Wait(() => !(Dev.OpenDialog is ProgressDialog));
+            BackEnd.Unreachable = false;
 
             // 10 + 20 = 30 passes to the address confirmation.
             Order("10", "", "20");
@@ -261,7 +270,14 @@ namespace NorraNix.Tests
             WaitForToast("You cannot order more than 20 for the package you chose. You must order excactly 20 quantities.");
             Assert.Empty(BackEnd.TopUpOrders);
 
+            // No network: the order fails with the error toast.
             Dev.Type("1", "8");
+            BackEnd.Unreachable = true;
+            Dev.Click("Place Order");
+            WaitForToast("Sorry, an error occured while processing your order. Please try again.");
+            Wait(() => !(Dev.OpenDialog is ProgressDialog));
+            BackEnd.Unreachable = false;
+
             Dev.Click("Place Order");
             Wait(() => BackEnd.TopUpOrders.Count == 1);
             Assert.Equal("Cash Deposit", BackEnd.TopUpOrders[0].PaymentMethod);
@@ -277,6 +293,23 @@ namespace NorraNix.Tests
             Assert.True(Visible("Lbl_Confirm_TopUp"));
             Assert.Equal("Sorry unfortunately you cannot order Top Up stock.", Text("Lbl_Confirm_TopUp"));
             Assert.False(Visible("Layout_TopUp"));
+            AssertNoErrors();
+        }
+
+        [Fact]
+        public void J10_WithoutPackagesOrPaymentMethodsTheSpinnersAreEmpty()
+        {
+            BackEnd.Packages.Clear();
+            BackEnd.PaymentMethods.Clear();
+            LogIn();
+            OpenFromPerformance<ActTopUpOrder>("mnuRewardsOrder");
+            Assert.DoesNotContain("spnPackages Spinner [", Dev.Screen());
+            Assert.DoesNotContain("spnPaymentMethods Spinner [", Dev.Screen());
+            Dev.Click("imgbtnMenu");
+            Dev.Menu("menu_item_Account");
+            WaitFor<ActAccount>();
+            Wait(() => Text("txtAccountCustomerName") != "");
+            Assert.DoesNotContain("spnPaymentMethods Spinner [", Dev.Screen());
             AssertNoErrors();
         }
 

@@ -74,13 +74,13 @@ namespace NorraNix.Tests
             });
         }
 
-        /// <summary>The row as its adapter renders it.</summary>
-        protected View Row(string list, int pos)
+        /// <summary>The row as its adapter renders it, into a new view or a recycled one.</summary>
+        protected View Row(string list, int pos, View recycled = null)
         {
             return OnUi(() =>
             {
                 ListView view = (ListView)Dev.Find(list);
-                return view.Adapter.GetView(pos, null, view);
+                return view.Adapter.GetView(pos, recycled, view);
             });
         }
 
@@ -219,7 +219,12 @@ namespace NorraNix.Tests
 
             SelectMonth(5);
             Assert.Equal("Year to date", Selected("spnMonthFilter"));
-            AssertResults("TT1001", 0, DateTime.Now.Month - 1, DateTime.Now.Month == 1);
+            AssertResults("TT1001", 0, DateTime.Now.Month - 1, false);
+
+            // A code with a bracketed suffix is sent without it.
+            OnUi(() => PreferenceManager.GetDefaultSharedPreferences(Dev.Top).Edit().PutString("CustomerCode", "TT1001 (Main)").Commit());
+            Choose(typeof(ActPerformanceResults), "mnuPerformanceResults");
+            AssertResults("TT1001", 0, 0, true);
             AssertNoErrors();
         }
 
@@ -236,8 +241,13 @@ namespace NorraNix.Tests
             Assert.True(Visible("txtNoDatafound"));
 
             SelectMonth(1);
-            AssertResults("TT3001", 1, 1, DateTime.Now.Month != 1);
+            AssertResults("TT3001", 1, 1, true);
             Assert.False(Visible("txtNoDatafound"));
+
+            // No network: the progress dialog closes and the screen stays.
+            BackEnd.Unreachable = true;
+            SelectMonth(0);
+            BackEnd.Unreachable = false;
             AssertNoErrors();
         }
 
@@ -254,10 +264,11 @@ namespace NorraNix.Tests
             Assert.Equal(Enumerable.Range(0, 5).Select(n => DateTime.Now.AddMonths(-n).ToString("MMMM")).Concat(new[] { "Year to date" }), months);
 
             // Months before January fall in last year; each month shows that month's own figures.
+            View cellC = null;
             for (int n = 1; n <= 4; n++)
             {
                 SelectMonth(n);
-                View cellC = Row("lstResults", 0);
+                cellC = Row("lstResults", 0);
                 Assert.Equal(Sum("TT1001", "CellC", "Shipped", n, n).ToString(), TextOf(cellC, Resource.Id.txtShippedValue));
                 Assert.Equal(Sum("TT1001", "CellC", "Activated", n, n).ToString(), TextOf(cellC, Resource.Id.txtActivatedValue));
                 // The update dates show for the current month (and the one before) only.
@@ -265,6 +276,8 @@ namespace NorraNix.Tests
             }
             SelectMonth(0);
             Assert.True(Shown(Row("lstResults", 0), Resource.Id.txtShippedUpdated));
+            // A row recycled from a past month shows the dates again.
+            Assert.True(Shown(Row("lstResults", 0, cellC), Resource.Id.txtShippedUpdated));
             Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), TextOf(Row("lstResults", 0), Resource.Id.txtShippedUpdated));
             AssertNoErrors();
         }
