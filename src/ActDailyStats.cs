@@ -82,7 +82,7 @@ namespace NorraNix
                         {
                             MS_StatsDate = dt.getRowValue(i, "StatsDate"),
                             MS_IsCellC = true,
-                            MS_JalbeBexionQty = dt.getRowValue(i, "Connections"),
+                            MS_CellCConnectionsQty = dt.getRowValue(i, "Connections"),
                             MS_CellCPortsQty = dt.getRowValue(i, "Ports"),
                             MS_CellCRechargedConnectionsPorts = dt.getRowValue(i, "RechargedConnections")
                         });

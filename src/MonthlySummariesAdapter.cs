@@ -22,7 +22,6 @@ namespace NorraNix
         {
             this.context = context;
             this.items = items;
-            ISharedPreferences m_sp = PreferenceManager.GetDefaultSharedPreferences(context);
         }
         public override long GetItemId(int position)
         {
@@ -42,23 +41,23 @@ namespace NorraNix
 
             var view = (convertView ?? context.LayoutInflater.Inflate(Resource.Layout.monthlyStats, parent, false)) as LinearLayout;
 
-            ((TextView)view.FindViewById<TextView>(Resource.Id.textView104)).Text = Convert.ToString(msItem.MS_StatsDate);
+            view.FindViewById<TextView>(Resource.Id.textView104).Text = msItem.MS_StatsDate;
 
             // Both branches set the visibility of textView109 and textView108 again, since a
             // recycled view may carry the other branch's state.
             if (msItem.MS_IsCellC == true)
             {
-                ( (TextView)view.FindViewById<TextView>( Resource.Id.textView109 ) ).Visibility = ViewStates.Visible;
-                ((TextView)view.FindViewById<TextView>(Resource.Id.textView109)).Text = Convert.ToString(msItem.MS_CellCPortsQty);
-                ((TextView)view.FindViewById<TextView>(Resource.Id.textView110)).Text = Convert.ToString(msItem.MS_CellCRechargedConnectionsPorts);
-                ((TextView)view.FindViewById<TextView>(Resource.Id.textView108)).Text = Convert.ToString(msItem.MS_JalbeBexionQty);
+                view.FindViewById<TextView>( Resource.Id.textView109 ).Visibility = ViewStates.Visible;
+                view.FindViewById<TextView>(Resource.Id.textView109).Text = msItem.MS_CellCPortsQty;
+                view.FindViewById<TextView>(Resource.Id.textView110).Text = msItem.MS_CellCRechargedConnectionsPorts;
+                view.FindViewById<TextView>(Resource.Id.textView108).Text = msItem.MS_CellCConnectionsQty;
             }
             else
             {
-                ((TextView)view.FindViewById<TextView>(Resource.Id.textView109)).Visibility = ViewStates.Gone;
-                ((TextView)view.FindViewById<TextView>(Resource.Id.textView108)).Visibility = ViewStates.Visible;
-                ((TextView)view.FindViewById<TextView>(Resource.Id.textView110)).Text = Convert.ToString(msItem.MS_VodacomRechargedConnections);
-                ((TextView)view.FindViewById<TextView>(Resource.Id.textView108)).Text = Convert.ToString(msItem.MS_VodacomConnectedQty);
+                view.FindViewById<TextView>(Resource.Id.textView109).Visibility = ViewStates.Gone;
+                view.FindViewById<TextView>(Resource.Id.textView108).Visibility = ViewStates.Visible;
+                view.FindViewById<TextView>(Resource.Id.textView110).Text = msItem.MS_VodacomRechargedConnections;
+                view.FindViewById<TextView>(Resource.Id.textView108).Text = msItem.MS_VodacomConnectedQty;
             }
 
             // Odd positions get a plain white background and even ones get the border drawable.
@@ -83,7 +82,7 @@ namespace NorraNix
     {
         public string MS_StatsDate { get; set; }
         public bool MS_IsCellC { get; set; }
-        public string MS_JalbeBexionQty { get; set; }
+        public string MS_CellCConnectionsQty { get; set; }
         public string MS_CellCPortsQty { get; set; }
         public string MS_CellCRechargedConnectionsPorts { get; set; }
         public string MS_VodacomConnectedQty { get; set; }
