@@ -21,7 +21,6 @@ namespace NorraNix
         {
             this.context = context;
             this.items = items;
-            ISharedPreferences m_sp = PreferenceManager.GetDefaultSharedPreferences(context);
         }
         public override long GetItemId(int position)
         {
@@ -41,32 +40,32 @@ namespace NorraNix
         /// </summary>
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            var sraitem = items[position];
+            var item = items[position];
 
             var view = (convertView ?? context.LayoutInflater.Inflate(Resource.Layout.detailedStats, parent, false)) as LinearLayout;
 
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView100 ) ).Text = Convert.ToString( sraitem.StockCategory );
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView102 ) ).Text = Convert.ToString( sraitem.StarRating );
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView112 ) ).Text = Convert.ToString( sraitem.Shipped );
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView124 ) ).Text = Convert.ToString( sraitem.Connected );
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView116 ) ).Text = Convert.ToString( sraitem.CellC_Rica );
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView120 ) ).Text = Convert.ToString( sraitem.SmartRica);
+            view.FindViewById<TextView>( Resource.Id.textView100 ).Text = item.StockCategory;
+            view.FindViewById<TextView>( Resource.Id.textView102 ).Text = item.StarRating;
+            view.FindViewById<TextView>( Resource.Id.textView112 ).Text = item.Shipped;
+            view.FindViewById<TextView>( Resource.Id.textView124 ).Text = item.Connected;
+            view.FindViewById<TextView>( Resource.Id.textView116 ).Text = item.CellC_Rica;
+            view.FindViewById<TextView>( Resource.Id.textView120 ).Text = item.SmartRica;
 
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView136 ) ).Text = Convert.ToString( sraitem.Activated );
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView128 ) ).Text = Convert.ToString( sraitem.Ported );
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView132 ) ).Text = Convert.ToString( sraitem.Ported_Recharged );
+            view.FindViewById<TextView>( Resource.Id.textView136 ).Text = item.Activated;
+            view.FindViewById<TextView>( Resource.Id.textView128 ).Text = item.Ported;
+            view.FindViewById<TextView>( Resource.Id.textView132 ).Text = item.Ported_Recharged;
 
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView113 ) ).Text = Convert.ToString( sraitem.ShippedDateUpdated );
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView117 ) ).Text = Convert.ToString( sraitem.RicaDateUpdated );
-            ( (TextView)view.FindViewById<TextView>(Resource.Id.textView121) ).Text = Convert.ToString(sraitem.SmartRicaDateUpdated);
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView125 ) ).Text = Convert.ToString( sraitem.ConnectedDateUpdated );
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView129 ) ).Text = Convert.ToString( sraitem.PortedDateUpdated );
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView133 ) ).Text = Convert.ToString( sraitem.Ported_RechargedPortedDateUpdated );
-            ( (TextView)view.FindViewById<TextView>( Resource.Id.textView137 ) ).Text = Convert.ToString( sraitem.ActivatedDateUpdated );
+            view.FindViewById<TextView>( Resource.Id.textView113 ).Text = item.ShippedDateUpdated;
+            view.FindViewById<TextView>( Resource.Id.textView117 ).Text = item.RicaDateUpdated;
+            view.FindViewById<TextView>(Resource.Id.textView121).Text = item.SmartRicaDateUpdated;
+            view.FindViewById<TextView>( Resource.Id.textView125 ).Text = item.ConnectedDateUpdated;
+            view.FindViewById<TextView>( Resource.Id.textView129 ).Text = item.PortedDateUpdated;
+            view.FindViewById<TextView>( Resource.Id.textView133 ).Text = item.Ported_RechargedPortedDateUpdated;
+            view.FindViewById<TextView>( Resource.Id.textView137 ).Text = item.ActivatedDateUpdated;
 
             // Only CELLC categories show tableRow13. Visibility is set in both branches because
             // the row view may be recycled from another category.
-            if( !sraitem.StockCategory.ToString().ToUpper().Contains("CELLC") )
+            if( !item.StockCategory.ToUpper().Contains("CELLC") )
             {
                 view.FindViewById<TableRow>(Resource.Id.tableRow13).Visibility = ViewStates.Gone;
             }

@@ -117,7 +117,7 @@ namespace NorraNix
             var view = (convertView ?? context.LayoutInflater.Inflate(Resource.Layout.messagefolder, parent, false)) as LinearLayout;
             // A recycled row may still show another thread's badge; it shows again below only for
             // this thread's own unread messages.
-            ((TextView)view.FindViewById<TextView>(Resource.Id.textView52)).Visibility = ViewStates.Gone;
+            view.FindViewById<TextView>(Resource.Id.textView52).Visibility = ViewStates.Gone;
 
             // A status call is made only for threads with incoming messages that are not the
             // stored ReadRow. It is a network call per GetView, repeated whenever a row scrolls
@@ -135,21 +135,21 @@ namespace NorraNix
                     if (adapterItem.IncomingMessages > int.Parse(resultTable.getRowValue(0, "MessageSendCount")))
                     {
                         var iMSCount = adapterItem.IncomingMessages - int.Parse(resultTable.getRowValue(0, "MessageSendCount"));
-                        ((TextView)view.FindViewById<TextView>(Resource.Id.textView52)).Text = iMSCount.ToString();
-                        ((TextView)view.FindViewById<TextView>(Resource.Id.textView52)).Visibility = ViewStates.Visible;
+                        view.FindViewById<TextView>(Resource.Id.textView52).Text = iMSCount.ToString();
+                        view.FindViewById<TextView>(Resource.Id.textView52).Visibility = ViewStates.Visible;
                     }
                 }
                 else
                 {
-                    ((TextView)view.FindViewById<TextView>(Resource.Id.textView52)).Text = "1";
-                    ((TextView)view.FindViewById<TextView>(Resource.Id.textView52)).Visibility = ViewStates.Visible;
+                    view.FindViewById<TextView>(Resource.Id.textView52).Text = "1";
+                    view.FindViewById<TextView>(Resource.Id.textView52).Visibility = ViewStates.Visible;
                 }
             }
 
-            ((TextView)view.FindViewById<TextView>(Resource.Id.textView99)).Text = adapterItem.RecipientType;
-            ((TextView)view.FindViewById<TextView>(Resource.Id.textView100)).Text = string.Format("{0:yyyy/MM/dd}", adapterItem.MessageDate);
-            ((TextView)view.FindViewById<TextView>(Resource.Id.textView101)).Text = adapterItem.MessageText;
-            ((TextView)view.FindViewById<TextView>(Resource.Id.messageID)).Text = System.Convert.ToString(adapterItem.RowID);
+            view.FindViewById<TextView>(Resource.Id.textView99).Text = adapterItem.RecipientType;
+            view.FindViewById<TextView>(Resource.Id.textView100).Text = string.Format("{0:yyyy/MM/dd}", adapterItem.MessageDate);
+            view.FindViewById<TextView>(Resource.Id.textView101).Text = adapterItem.MessageText;
+            view.FindViewById<TextView>(Resource.Id.messageID).Text = System.Convert.ToString(adapterItem.RowID);
             return view;
 
 

@@ -63,10 +63,10 @@ namespace NorraNix
                 view.FindViewById<TableLayout>(Resource.Id.tableLayout1551321683361475).SetBackgroundResource(Resource.Drawable.messagein);
             }
 
-            ((TextView)view.FindViewById<TextView>(Resource.Id.textView99)).Text = sFrom;
-            ((TextView)view.FindViewById<TextView>(Resource.Id.textView100)).Text = string.Format("{0:yyyy/MM/dd}", adapterItem.MessageDate);
-            ((TextView)view.FindViewById<TextView>(Resource.Id.textView101)).Text = adapterItem.MessageText;
-            ((TextView)view.FindViewById<TextView>(Resource.Id.messageID)).Text = System.Convert.ToString(adapterItem.RowID);
+            view.FindViewById<TextView>(Resource.Id.textView99).Text = sFrom;
+            view.FindViewById<TextView>(Resource.Id.textView100).Text = string.Format("{0:yyyy/MM/dd}", adapterItem.MessageDate);
+            view.FindViewById<TextView>(Resource.Id.textView101).Text = adapterItem.MessageText;
+            view.FindViewById<TextView>(Resource.Id.messageID).Text = System.Convert.ToString(adapterItem.RowID);
             return view;
 
 

@@ -21,7 +21,6 @@ namespace NorraNix
         {
             this.context = context;
             this.items = items;
-            ISharedPreferences m_sp = PreferenceManager.GetDefaultSharedPreferences(context);
         }
         public override long GetItemId(int position)
         {
@@ -64,10 +63,10 @@ namespace NorraNix
                     view.FindViewById<ImageView>(Resource.Id.imageView1).SetImageResource(0);
                     break;
             }
-            view.FindViewById<TextView>(Resource.Id.textView100).Text = Convert.ToString(orderItem._StockCat);
+            view.FindViewById<TextView>(Resource.Id.textView100).Text = orderItem._StockCat;
             view.FindViewById<TextView>(Resource.Id.textView102).Text = Convert.ToString(orderItem._MaxQty);
-            view.FindViewById<TextView>(Resource.Id.textView100A).Text = Convert.ToString(orderItem._Network);
-            view.FindViewById<TextView>(Resource.Id.textView101).Text = Convert.ToString(orderItem._Star);
+            view.FindViewById<TextView>(Resource.Id.textView100A).Text = orderItem._Network;
+            view.FindViewById<TextView>(Resource.Id.textView101).Text = orderItem._Star;
             // Odd positions get a white background and even ones get the border drawable, which
             // makes the rows alternate.
             if (position % 2 != 0)

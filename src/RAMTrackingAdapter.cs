@@ -42,20 +42,20 @@ namespace NorraNix
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
             
-            var triald = items[position];
+            var item = items[position];
             var view = (convertView ?? context.LayoutInflater.Inflate(Resource.Layout.ramTrackingItem, parent, false)) as LinearLayout;
             
             // An empty Status is replaced by placeholder text for both the status and its
             // description. A null Status is not empty, so it is shown as is.
             var sStatus = "NO DATA";
-            if (triald.Status != "") { sStatus = triald.Status; }
+            if (item.Status != "") { sStatus = item.Status; }
             var sStatusDescr = "No data for status description";
-            if (triald.Status != "") { sStatusDescr = triald.Description; }
+            if (item.Status != "") { sStatusDescr = item.Description; }
 
-            view.FindViewById<TextView>(Resource.Id.textView112).Text = triald.Ref;
+            view.FindViewById<TextView>(Resource.Id.textView112).Text = item.Ref;
             view.FindViewById<TextView>(Resource.Id.textView113).Text = sStatus;
-            view.FindViewById<TextView>(Resource.Id.textView114).Text = System.Convert.ToString(triald.DateAdded);
-            view.FindViewById<TextView>(Resource.Id.textView116).Text = System.Convert.ToString(sStatusDescr);
+            view.FindViewById<TextView>(Resource.Id.textView114).Text = item.DateAdded;
+            view.FindViewById<TextView>(Resource.Id.textView116).Text = sStatusDescr;
 
             // Both table rows of an item share one stripe: white for odd positions and bordered
             // for even ones.

@@ -78,17 +78,17 @@ namespace NorraNix
         }
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            var triald = RateOurServiceItems[position];
+            var item = RateOurServiceItems[position];
 
             // Uses the same row layout and view IDs as the delivery addresses list.
             var view = (convertView ?? context.LayoutInflater.Inflate(Resource.Layout.srnDetailedStats, parent, false)) as LinearLayout;
 
-            view.FindViewById<TextView>(Resource.Id.textView99).Text = triald.Address1;
-            view.FindViewById<TextView>(Resource.Id.textView100).Text = triald.Address2;
-            view.FindViewById<TextView>(Resource.Id.textView101).Text = triald.Area;
-            view.FindViewById<TextView>(Resource.Id.textView102).Text = triald.City;
-            view.FindViewById<TextView>(Resource.Id.textView103).Text = triald.Province;
-            view.FindViewById<TextView>(Resource.Id.textView104).Text = triald.PostalCode;
+            view.FindViewById<TextView>(Resource.Id.textView99).Text = item.Address1;
+            view.FindViewById<TextView>(Resource.Id.textView100).Text = item.Address2;
+            view.FindViewById<TextView>(Resource.Id.textView101).Text = item.Area;
+            view.FindViewById<TextView>(Resource.Id.textView102).Text = item.City;
+            view.FindViewById<TextView>(Resource.Id.textView103).Text = item.Province;
+            view.FindViewById<TextView>(Resource.Id.textView104).Text = item.PostalCode;
 
             return view;
 

@@ -20,7 +20,6 @@ namespace NorraNix
 		{
 			this.context = context;
 			this.items = items;
-			ISharedPreferences _settings = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(context);
 
 		}
 		/// <summary>
@@ -69,20 +68,20 @@ namespace NorraNix
 				default:
 				break;
 			}
-			view.FindViewById<TextView>(Resource.Id.txtShippedValue).Text = Convert.ToString(item.Shipped);
-			view.FindViewById<TextView>(Resource.Id.txtConnectedValue).Text = Convert.ToString(item.Connected);
-			view.FindViewById<TextView>(Resource.Id.txtRicaValue).Text = Convert.ToString(item.Rica);
-			view.FindViewById<TextView>(Resource.Id.txtSmartRicaValue).Text = Convert.ToString(item.SmartRica);
-			view.FindViewById<TextView>(Resource.Id.txtActivatedValue).Text = Convert.ToString(item.Activated);
-			view.FindViewById<TextView>(Resource.Id.txtPortedValue).Text = Convert.ToString(item.Ported);
-			view.FindViewById<TextView>(Resource.Id.txtPortedRechargedValue).Text = Convert.ToString(item.Ported_Recharged);
-			view.FindViewById<TextView>(Resource.Id.txtShippedUpdated).Text = Convert.ToString(item.ShippedDateUpdated);
-			view.FindViewById<TextView>(Resource.Id.txtRicaUpdated).Text = Convert.ToString(item.RicaDateUpdated);
-			view.FindViewById<TextView>(Resource.Id.txtSmartRicaUpdated).Text = Convert.ToString(item.SmartRicaDateUpdated);
-			view.FindViewById<TextView>(Resource.Id.txtConnectedUpdated).Text = Convert.ToString(item.ConnectedDateUpdated);
-			view.FindViewById<TextView>(Resource.Id.txtPortedUpdated).Text = Convert.ToString(item.PortedDateUpdated);
-			view.FindViewById<TextView>(Resource.Id.txtPortedANDRachargedUpdated).Text = Convert.ToString(item.Ported_RechargedPortedDateUpdated);
-			view.FindViewById<TextView>(Resource.Id.txtActivatedUpdated).Text = Convert.ToString(item.ActivatedDateUpdated);
+			view.FindViewById<TextView>(Resource.Id.txtShippedValue).Text = item.Shipped;
+			view.FindViewById<TextView>(Resource.Id.txtConnectedValue).Text = item.Connected;
+			view.FindViewById<TextView>(Resource.Id.txtRicaValue).Text = item.Rica;
+			view.FindViewById<TextView>(Resource.Id.txtSmartRicaValue).Text = item.SmartRica;
+			view.FindViewById<TextView>(Resource.Id.txtActivatedValue).Text = item.Activated;
+			view.FindViewById<TextView>(Resource.Id.txtPortedValue).Text = item.Ported;
+			view.FindViewById<TextView>(Resource.Id.txtPortedRechargedValue).Text = item.Ported_Recharged;
+			view.FindViewById<TextView>(Resource.Id.txtShippedUpdated).Text = item.ShippedDateUpdated;
+			view.FindViewById<TextView>(Resource.Id.txtRicaUpdated).Text = item.RicaDateUpdated;
+			view.FindViewById<TextView>(Resource.Id.txtSmartRicaUpdated).Text = item.SmartRicaDateUpdated;
+			view.FindViewById<TextView>(Resource.Id.txtConnectedUpdated).Text = item.ConnectedDateUpdated;
+			view.FindViewById<TextView>(Resource.Id.txtPortedUpdated).Text = item.PortedDateUpdated;
+			view.FindViewById<TextView>(Resource.Id.txtPortedANDRachargedUpdated).Text = item.Ported_RechargedPortedDateUpdated;
+			view.FindViewById<TextView>(Resource.Id.txtActivatedUpdated).Text = item.ActivatedDateUpdated;
 
 			// The ported-and-recharged row is shown only for CellC. Both branches set visibility
 			// because a recycled row may come from another network.

@@ -54,8 +54,7 @@ namespace NorraNix
 				DateTime dtLast = DateTime.Parse(_sLastOrderDate);
 				TimeSpan ts = dtCurr - dtLast;
 				int iDays = ts.Days;
-				double dDays = (double)iDays;
-				if (dDays < 1)
+				if (iDays < 1)
 				{
 					// "u" gives "yyyy-MM-dd HH:mm:ssZ", and taking the first 16 characters keeps
 					// "yyyy-MM-dd HH:mm".
@@ -63,8 +62,8 @@ namespace NorraNix
 					{
 						Request = "#",
 						Status = "NEW ORDER CREATED",
-						DateAdded = Convert.ToString(DateTime.Now.ToString("u")).Substring(0, 16),
-						StatusDescription = Convert.ToString("Your new order has been generated")
+						DateAdded = DateTime.Now.ToString("u").Substring(0, 16),
+						StatusDescription = "Your new order has been generated"
 					});
 				}
 			}			
@@ -92,7 +91,7 @@ namespace NorraNix
 					// service's row order.
 					if(DT.getRowCount() == i + 1)
 					{
-						spEditor.PutString("RequestNo", DT.getRowValue(i, "RequestNo").ToString());
+						spEditor.PutString("RequestNo", DT.getRowValue(i, "RequestNo"));
 						spEditor.Apply();
 					}
 				}
@@ -135,8 +134,8 @@ namespace NorraNix
 			}
 			view.FindViewById<TextView>(Resource.Id.txtRequest).Text = item.Request;
 			view.FindViewById<TextView>(Resource.Id.txtStatus).Text = sStatus;
-			view.FindViewById<TextView>(Resource.Id.txtDateAdded).Text = Convert.ToString(item.DateAdded);
-			view.FindViewById<TextView>(Resource.Id.txtStatusDescription).Text =  Convert.ToString(sStatusDesc);
+			view.FindViewById<TextView>(Resource.Id.txtDateAdded).Text = item.DateAdded;
+			view.FindViewById<TextView>(Resource.Id.txtStatusDescription).Text =  sStatusDesc;
 			// Rows alternate between white on odd positions and AlternateBG on even positions.
 			// Both branches set a background because views are recycled.
 			if(position % 2 != 0)
