@@ -58,7 +58,7 @@ namespace NorraNix
             {
                 if (intCounter == ColumnPosition)
                 {
-                    return Col.ToString();
+                    return Col;
                 }
                 intCounter++;
             }
@@ -70,7 +70,7 @@ namespace NorraNix
             var lstReturn = new List<string>();
             foreach (var Col in Table.Keys)
             {
-                lstReturn.Add(Col.ToString());
+                lstReturn.Add(Col);
             }
             return lstReturn;
         }
@@ -84,7 +84,7 @@ namespace NorraNix
             int iCount = 0;
             foreach (var Col in Table.Keys)
             {
-                Table[Col.ToString()].Add(RowValues[iCount].ToString());
+                Table[Col].Add(RowValues[iCount].ToString());
                 iCount++;
             }
         }
@@ -95,7 +95,7 @@ namespace NorraNix
 
             foreach (var Col in Table.Keys)
             {
-                lstReturn.Add(Table[Col.ToString()][RowPosition]);
+                lstReturn.Add(Table[Col][RowPosition]);
             }
 
             return lstReturn;
@@ -130,7 +130,6 @@ namespace NorraNix
 
         public string getRowValue(Int32 RowPosition, Int32 ColumnPosition)
         {
-            List<string> lstReturn = new List<string> { };
             string s_Column = getColumn(ColumnPosition);
 
             // These checks come after getColumn and the indexer, so an unknown position still
@@ -151,7 +150,7 @@ namespace NorraNix
             if (Table.Count > 0)
             {
                 var s_Column = getColumns()[0];
-                return Table[s_Column.ToString()].Count;
+                return Table[s_Column].Count;
             }
             else
             {
