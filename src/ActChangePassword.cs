@@ -84,7 +84,7 @@ namespace NorraNix
         /// </summary>
         public string SignIn(string UserName, string Password)
         {
-            string sSreenName = "";
+            string sResult = "";
 
             WebService webservice = new WebService();
             // A Login request with the given user name and password, as the login screen sends.
@@ -93,23 +93,23 @@ namespace NorraNix
             dtoLogin.Query = "Login";
             dtoLogin.AddFormValue("Password", Password);
             DataTable dt = webservice.CallService(dtoLogin.getDTO());
-            string sSessionKey = dt.getRowValue(0, "SessionKey").ToString();
-            string sScreenName = dt.getRowValue(0, "Description").ToString();
-            string sIsFirstTimeLogin = dt.getRowValue(0, "IsFirstTimeLogin").ToString();
+            string sSessionKey = dt.getRowValue(0, "SessionKey");
+            string sDescription = dt.getRowValue(0, "Description");
+            string sIsFirstTimeLogin = dt.getRowValue(0, "IsFirstTimeLogin");
 
             if (sSessionKey == null || sSessionKey == "")
             {
-                sSreenName = "";
+                sResult = "";
             }
             else
             {
                 Common.SessionKey = sSessionKey;
-                sSreenName = sScreenName + "|" + sIsFirstTimeLogin;
+                sResult = sDescription + "|" + sIsFirstTimeLogin;
 
             }
 
             // you must have an internet permission to use this
-            return sSreenName;
+            return sResult;
 
         }
 
@@ -120,10 +120,8 @@ namespace NorraNix
         {
             WebService webservice = new WebService();
 
-            string sCustomerName = webservice.CallService(GetCustomerNameDTO(sCustomerCode)).getRowValue(0, "Name").ToString().Trim();
-
             // you must have an internet permission to use this
-            return sCustomerName;
+            return webservice.CallService(GetCustomerNameDTO(sCustomerCode)).getRowValue(0, "Name").Trim();
         }
 
         /// <summary>

@@ -59,14 +59,14 @@ namespace NorraNix
 
                 
                 Button btnRegister = FindViewById<Button>(Resource.Id.btnRegister);
-                btnRegister.Click += (object e, EventArgs s) =>
+                btnRegister.Click += (object s, EventArgs e) =>
                 {
                     var intent = new Intent(this, typeof(ActRegistration));
                     StartActivity(intent);
                 };
 
                 Button btnForgotPass = FindViewById<Button>(Resource.Id.btnForgotPassword);
-                btnForgotPass.Click += (object e, EventArgs s) =>
+                btnForgotPass.Click += (object s, EventArgs e) =>
                 {
                     var intent = new Intent(this, typeof(ActForgotPassword));
                     StartActivity(intent);
@@ -307,8 +307,8 @@ namespace NorraNix
         public void OpenLink()
         {
             var uri = Android.Net.Uri.Parse("https://play.google.com/store/apps/details?id=com.companyname.norranix");
-            var targetedShareIntents = new Intent(Intent.ActionView, uri);
-            StartActivity(targetedShareIntents);
+            var intent = new Intent(Intent.ActionView, uri);
+            StartActivity(intent);
         }
 
 
@@ -394,13 +394,13 @@ namespace NorraNix
         {
             WebService LoginWebService = new WebService();
             DataTable LoginData = LoginWebService.CallService(GetCustomerNameDTO(sCustomerCode));
-            string value = (string)LoginData.getRowValue(0, "Name").ToString();
+            string value = LoginData.getRowValue(0, "Name");
 
-            sStarRating = (string)LoginData.getRowValue(0, "StarRating").ToString();
+            sStarRating = LoginData.getRowValue(0, "StarRating");
             
-            bIsSubAccount = Convert.ToBoolean((string)LoginData.getRowValue(0, "IsSubAccount").ToString());
-            strAllowOrderFunction = (string)LoginData.getRowValue(0, "AllowOrder").ToString();
-            sDeliveryMethod = (string)LoginData.getRowValue(0, "DeliveryMethod").ToString();
+            bIsSubAccount = Convert.ToBoolean(LoginData.getRowValue(0, "IsSubAccount"));
+            strAllowOrderFunction = LoginData.getRowValue(0, "AllowOrder");
+            sDeliveryMethod = LoginData.getRowValue(0, "DeliveryMethod");
             _AllowTopUpOrder = Convert.ToBoolean(LoginData.getRowValue(0, "AllowTopUpOrder"));
             
 
@@ -415,7 +415,7 @@ namespace NorraNix
             DataTable LoginData = LoginWebService.CallService(GetRatingDTO());
             if (LoginData.getRowValue(0, 0) != "NO DATA")
             {
-                sCustomerRating = LoginData.getRowValue(0, "Rating").ToString();
+                sCustomerRating = LoginData.getRowValue(0, "Rating");
             }
 
             return sCustomerRating.Trim();
