@@ -106,10 +106,10 @@ namespace NorraNix
                     {
 
                         FindViewById<TableLayout>(Resource.Id.relt_Layout).Visibility = ViewStates.Gone;
-                        TextView txtOrder = FindViewById<TextView>(Resource.Id.txtStatus);
+                        TextView txtStatus = FindViewById<TextView>(Resource.Id.txtStatus);
 
-                        txtOrder.Text = "We see that you do not qualify for stock, please select an option for us to assist you:";
-                        txtOrder.Visibility = ViewStates.Visible;
+                        txtStatus.Text = "We see that you do not qualify for stock, please select an option for us to assist you:";
+                        txtStatus.Visibility = ViewStates.Visible;
 
                         Button btnSendRequest = FindViewById<Button>(Resource.Id.btnSendReq);
                         btnSendRequest.Visibility = ViewStates.Visible;
@@ -220,13 +220,13 @@ namespace NorraNix
                                 {
                                     break;
                                 }
-                                string sNetwork = dt.getRowValue(i, "Network").ToString();
-                                string sStockCat = dt.getRowValue(i, "StockCat").ToString();
-                                string sStar = dt.getRowValue(i, "Star").ToString();
+                                string sNetwork = dt.getRowValue(i, "Network");
+                                string sStockCat = dt.getRowValue(i, "StockCat");
+                                string sStar = dt.getRowValue(i, "Star");
                                 // A negative allowed quantity is shown as 0, so any positive input
                                 // on that row fails the limit check. A non-integer Qty throws here
                                 // and ends the whole table build.
-                                int iMaxQty = int.Parse(dt.getRowValue(i, "Qty").ToString());
+                                int iMaxQty = int.Parse(dt.getRowValue(i, "Qty"));
                                 if (iMaxQty < 0)
                                 {
                                     iMaxQty = 0;
@@ -309,26 +309,26 @@ namespace NorraNix
                                     o_view_productDesc.SetPadding(5, 0, 0, 0);
                                     o_view_productDesc.Text = sStockCat;
 
-                                    TextView o_view_product_RetailPrice = new TextView(this);
-                                    o_view_product_RetailPrice.SetTextColor(Color.Gray);
-                                    o_view_product_RetailPrice.Id = intRow;
-                                    o_view_product_RetailPrice.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent)
+                                    TextView o_view_product_MaxQty = new TextView(this);
+                                    o_view_product_MaxQty.SetTextColor(Color.Gray);
+                                    o_view_product_MaxQty.Id = intRow;
+                                    o_view_product_MaxQty.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent)
                                     {
                                         Gravity = GravityFlags.Center
 
                                     };
-                                    o_view_product_RetailPrice.Text = iMaxQty.ToString();
+                                    o_view_product_MaxQty.Text = iMaxQty.ToString();
 
-                                    TextView o_view_product_Price = new TextView(this);
-                                    o_view_product_Price.SetTextColor(Color.Gray);
-                                    o_view_product_Price.Id = intRow;
-                                    o_view_product_Price.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent)
+                                    TextView o_view_product_Star = new TextView(this);
+                                    o_view_product_Star.SetTextColor(Color.Gray);
+                                    o_view_product_Star.Id = intRow;
+                                    o_view_product_Star.LayoutParameters = new TableRow.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent)
                                     {
                                         Gravity = GravityFlags.Center
 
                                     };
-                                    o_view_product_Price.SetPadding(5, 0, 0, 0);
-                                    o_view_product_Price.Text = sStar;
+                                    o_view_product_Star.SetPadding(5, 0, 0, 0);
+                                    o_view_product_Star.Text = sStar;
 
 
 
@@ -336,9 +336,9 @@ namespace NorraNix
                                     // so this order must not change.
                                     o_table_row.AddView(o_view_product_image);
                                     o_table_row.AddView(o_view_productDesc);
-                                    o_table_row.AddView(o_view_product_Price);
+                                    o_table_row.AddView(o_view_product_Star);
                                     o_table_row.AddView(o_EditText);
-                                    o_table_row.AddView(o_view_product_RetailPrice);
+                                    o_table_row.AddView(o_view_product_MaxQty);
 
                                     relt_Layout.AddView(o_table_row);
                                     intRow++;
@@ -453,7 +453,7 @@ namespace NorraNix
 
                 }
 
-                ImageButton GetSubAccounts = FindViewById<ImageButton>(Resource.Id.btnSub);
+                ImageButton btnSubAccounts = FindViewById<ImageButton>(Resource.Id.btnSub);
 
 
                 listSubAccountAdapter = new SubAccountsAdapter(this);
@@ -462,12 +462,12 @@ namespace NorraNix
                 // entries.
                 if (listSubAccountAdapter.Count < 2)
                 {
-                    GetSubAccounts.Visibility = ViewStates.Gone;
+                    btnSubAccounts.Visibility = ViewStates.Gone;
                 }
                 else
                 {
 
-                    GetSubAccounts.Click += delegate(object s, EventArgs arg)
+                    btnSubAccounts.Click += delegate(object s, EventArgs arg)
                     {
                         var querybuilder = new AlertDialog.Builder(this);
                         View view = ((LayoutInflater)this.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.SubAccounts_Header, null);
@@ -634,9 +634,9 @@ namespace NorraNix
                 RunOnUiThread(() =>
                 {
                     FindViewById<TableLayout>(Resource.Id.relt_Layout).Visibility = ViewStates.Gone;
-                    TextView txtOrder = FindViewById<TextView>(Resource.Id.txtStatus);
-                    txtOrder.Text = "Thank you for your order request. Your order request been captured and attended to.";
-                    txtOrder.Visibility = ViewStates.Visible;
+                    TextView txtStatus = FindViewById<TextView>(Resource.Id.txtStatus);
+                    txtStatus.Text = "Thank you for your order request. Your order request been captured and attended to.";
+                    txtStatus.Visibility = ViewStates.Visible;
                     FindViewById<Button>(Resource.Id.btnViewStatus).Visibility = ViewStates.Gone;
                     // The date is written with DateTime.Now.ToString(), which is the same culture
                     // format that DateTime.Parse reads back in OnCreate.
@@ -967,10 +967,10 @@ namespace NorraNix
                 new System.Threading.Thread(new System.Threading.ThreadStart(delegate
                 {
                     var OrderIntent = new Intent(this, typeof(ActOrder_New));
-                    OrderIntent.PutExtra("CustomerCode", item.SubCustomerCode.ToString());
-                    editor.PutString("CustomerCode", item.SubCustomerCode.ToString());
-                    editor.PutString("CustomerName", item.SubCustomerName.ToString());
-                    editor.PutString("AllowOrderFunction", item.AllowOrderFunction.ToString());
+                    OrderIntent.PutExtra("CustomerCode", item.SubCustomerCode);
+                    editor.PutString("CustomerCode", item.SubCustomerCode);
+                    editor.PutString("CustomerName", item.SubCustomerName);
+                    editor.PutString("AllowOrderFunction", item.AllowOrderFunction);
                     editor.PutBoolean("AllowTopUpOrder", false);
                     // The preferences are applied before the new screen starts, because its
                     // OnCreate reads CustomerCode back from them.

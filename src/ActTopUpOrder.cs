@@ -135,9 +135,9 @@ namespace NorraNix
                 
                 // "NO DATA" in the first cell is how the service reports an empty result. The real
                 // date is only read past that check.
-                if (TopUpLastOrder.getRowCount() > 0 && ((string)TopUpLastOrder.getRowValue(0 , 0)).ToString() != "NO DATA")
+                if (TopUpLastOrder.getRowCount() > 0 && TopUpLastOrder.getRowValue(0 , 0).ToString() != "NO DATA")
                 {
-                    var sLastOrderDate = ((object)TopUpLastOrder.getRowValue(0, "LastOrderDate")).ToString();
+                    var sLastOrderDate = TopUpLastOrder.getRowValue(0, "LastOrderDate");
                     // DateTime.Parse uses the device culture to read the server string, and the
                     // result is compared against local time. For example, an order 29.5 days ago
                     // is still blocked.
@@ -247,7 +247,7 @@ namespace NorraNix
             DataTable StockCategories = TopUpStockCategories.CallService(GetStockCategoriesDTO(sProduct));
             int iRecordCount = StockCategories.getRowCount();
 
-            if (iRecordCount > 0 && ((string)StockCategories.getRowValue(0 , 0)).ToString() != "NO DATA")
+            if (iRecordCount > 0 && StockCategories.getRowValue(0 , 0).ToString() != "NO DATA")
             {
               // The allowance is reset for each package. It is then taken from the first row that
               // gives a non-zero value, and later rows are assumed to repeat the same value.
@@ -255,9 +255,9 @@ namespace NorraNix
               
               for (int i = 0; i < iRecordCount; i++) 
                 {
-                    var StockCat = ((object)StockCategories.getRowValue(i, "StockCategory")).ToString();
-                    int DefaultQuantity = int.Parse(((object)StockCategories.getRowValue(i, "DefaultQuantity")).ToString());
-                    if (_iQuantityAllowed == 0) { _iQuantityAllowed = int.Parse(((object)StockCategories.getRowValue(i, "QuantityAllowed")).ToString()); }
+                    var StockCat = StockCategories.getRowValue(i, "StockCategory");
+                    int DefaultQuantity = int.Parse(StockCategories.getRowValue(i, "DefaultQuantity"));
+                    if (_iQuantityAllowed == 0) { _iQuantityAllowed = int.Parse(StockCategories.getRowValue(i, "QuantityAllowed")); }
                      
                   
                     //Validation for negative -START
@@ -375,12 +375,12 @@ namespace NorraNix
                              // gives each category row, its TextView and its EditText the id 0, 1, 2
                              // and so on, and the header row is skipped. This only works while those
                              // ids stay sequential and start at zero.
-                             TableRow tr = (TableRow)FindViewById<TableRow>(loop_control);
+                             TableRow tr = FindViewById<TableRow>(loop_control);
                              if (tr != null)
                              {                            
                                  for (int j = 0; j < tr.ChildCount; j++)
                                  {
-                                     View tbc = (View)tr.GetChildAt(j);
+                                     View tbc = tr.GetChildAt(j);
 
                                      if (tbc.GetType() == typeof(TextView))
                                      {
@@ -509,24 +509,22 @@ namespace NorraNix
         }
         public void CreateOrder()
         {
-          ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(this.ApplicationContext);
-          ISharedPreferencesEditor Editor = prefs.Edit();
          
           WebService _ws = new WebService();
           DataTable DTO_Result = _ws.CallService(this.DTO(topuporderitems));
           
           // Only a first cell equal to "Successful" counts as success. Any other reply shows the
           // retry toast, and the last-order date is not updated.
-          if (((object)DTO_Result.getRowValue(0, 0)).ToString() == "Successful")
+          if (DTO_Result.getRowValue(0, 0).ToString() == "Successful")
           {                
             this.RunOnUiThread(() =>
             {
               var Layout_TopUp = FindViewById<LinearLayout>(Resource.Id.Layout_TopUp);
               Layout_TopUp.Visibility = ViewStates.Gone;
 
-              var Lbl_Confirm_TopUp = FindViewById<TextView>(Resource.Id.Lbl_Confirm);
-              Lbl_Confirm_TopUp.Text = "Thank you for your Top Up order request. Your request been captured and attended to.";
-              Lbl_Confirm_TopUp.Visibility = ViewStates.Visible;
+              var Lbl_Confirm = FindViewById<TextView>(Resource.Id.Lbl_Confirm);
+              Lbl_Confirm.Text = "Thank you for your Top Up order request. Your request been captured and attended to.";
+              Lbl_Confirm.Visibility = ViewStates.Visible;
 
               // The last-order date is recorded only after a successful order. This is what drives
               // the 30-day block in OnCreate. The call is made inside the UI-thread callback.
@@ -610,7 +608,7 @@ namespace NorraNix
                   // This switches the stored customer for the whole app. CustomerCode is both
                   // saved to preferences and passed as an extra to the results screen.
                   editor.PutString("CustomerCode",item.SubCustomerCode);
-                  editor.PutString("CustomerName", item.SubCustomerName.ToString());
+                  editor.PutString("CustomerName", item.SubCustomerName);
                   editor.PutString("AllowOrderFunction", item.AllowOrderFunction);
                   editor.Apply();  
                   this.RunOnUiThread(() => StartActivity(ResultsIntent));
@@ -638,11 +636,11 @@ namespace NorraNix
             // crash the spinner that shows it.
             string[] items = new string[iRecordCount];
 
-            if (iRecordCount > 0 && ((string)Packages_Result.getRowValue(0 , 0)).ToString() != "NO DATA")
+            if (iRecordCount > 0 && Packages_Result.getRowValue(0 , 0).ToString() != "NO DATA")
             {
                 for (int i = 0; i < iRecordCount; i++)
                 {
-                  items[i] = ((object)Packages_Result.getRowValue(i, "ProductName")).ToString();
+                  items[i] = Packages_Result.getRowValue(i, "ProductName");
                 }               
             }
             else
@@ -663,11 +661,11 @@ namespace NorraNix
 
             string[] items = new string[iRecordCount];
 
-            if (iRecordCount > 0 && ((string)PaymentMethods_Result.getRowValue(0 , 0)).ToString() != "NO DATA")
+            if (iRecordCount > 0 && PaymentMethods_Result.getRowValue(0 , 0).ToString() != "NO DATA")
             {
                 for (int i = 0; i < iRecordCount; i++)
                 {
-                    items[i] = ((object)PaymentMethods_Result.getRowValue(i, "PaymentMethod")).ToString();
+                    items[i] = PaymentMethods_Result.getRowValue(i, "PaymentMethod");
                 }               
             }
             else
@@ -794,15 +792,15 @@ namespace NorraNix
 
                 case Resource.Id.menu_item_Logout:
                 
-                    ISharedPreferences ExitApp = PreferenceManager.GetDefaultSharedPreferences(this.ApplicationContext);
-                    ISharedPreferencesEditor myEditor = ExitApp.Edit();
+                    ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(this.ApplicationContext);
+                    ISharedPreferencesEditor myEditor = prefs.Edit();
                     // The original comment on this line is misleading. Setting LoggedIn to false
                     // means the next launch of this screen sends the user to log in.
                     myEditor.PutBoolean("LoggedIn", false); //true = customer has logged in at least once
                     myEditor.Apply();   
                     // This activity is finished before the login screen is started, so Back does
                     // not return here.
-                    ExitApp.Dispose();
+                    prefs.Dispose();
                     this.Finish();            
                                
                   Intent LogInIntent = new Intent(this, typeof(ActMainActivity));
