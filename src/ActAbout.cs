@@ -51,7 +51,6 @@ namespace NorraNix
 
 
                 var Preferences = PreferenceManager.GetDefaultSharedPreferences(this.ApplicationContext);
-                var editor = Preferences.Edit();
 
 
                 // Without a saved login this opens the login screen, but this activity keeps
@@ -200,7 +199,7 @@ namespace NorraNix
                     {
 
                         Button btnUpgrade = FindViewById<Button>(Resource.Id.btnUpgrade);
-                        btnUpgrade.Click += (e, s) =>
+                        btnUpgrade.Click += (s, e) =>
                         {
                             var uri = Android.Net.Uri.Parse("https://play.google.com/store/apps/details?id=com.companyname.norranix");
                             var intent = new Intent(Intent.ActionView, uri);
@@ -217,7 +216,7 @@ namespace NorraNix
                     }
 
                     TextView AboutPop = FindViewById<TextView>(Resource.Id.AboutPop);
-                    AboutPop.Click += (e, s) =>
+                    AboutPop.Click += (s, e) =>
                     {
                         var uri = Android.Net.Uri.Parse("http://www.customerportal.example/app_privacy_policy.aspx");
                         var intent = new Intent(Intent.ActionView, uri);
@@ -279,9 +278,9 @@ namespace NorraNix
         /// </summary>
         public void CheckMessages()
         {
-            ImageButton btnAnnountments = FindViewById<ImageButton>(Resource.Id.btnMessages);
+            ImageButton btnMessages = FindViewById<ImageButton>(Resource.Id.btnMessages);
             cMessageHelper messageHelper = new cMessageHelper();
-            messageHelper.DisplayMessages(btnAnnountments, this.ApplicationContext, bAnnouncementRead, sReadRow, sCustomerCode);
+            messageHelper.DisplayMessages(btnMessages, this.ApplicationContext, bAnnouncementRead, sReadRow, sCustomerCode);
         }
 
         private String GetReadAnnouncementsDTO()
@@ -361,8 +360,8 @@ namespace NorraNix
                     // Apply writes to memory at once, so the restarted activity reads the new
                     // customer code even before the write reaches disk.
                     editor.PutString("CustomerCode", item.SubCustomerCode);
-                    editor.PutString("CustomerName", item.SubCustomerName.ToString());
-                    editor.PutString("AllowOrderFunction", item.AllowOrderFunction.ToString());
+                    editor.PutString("CustomerName", item.SubCustomerName);
+                    editor.PutString("AllowOrderFunction", item.AllowOrderFunction);
             
                     editor.Apply(); 
                     

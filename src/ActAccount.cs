@@ -54,7 +54,6 @@ namespace NorraNix
 				// Reads the login, sub-account, star-rating and announcement state once per
 				// creation of the screen.
 				ISharedPreferences mPrefs = PreferenceManager.GetDefaultSharedPreferences(ApplicationContext);
-				ISharedPreferencesEditor editor = mPrefs.Edit ();
 				bool LoggedIn = mPrefs.GetBoolean("LoggedIn",false);
                 bool IsSubAccount = mPrefs.GetBoolean("IsSubAccount",false);
                 sStarRating = mPrefs.GetString("StarRating","");
@@ -126,7 +125,7 @@ namespace NorraNix
             System.Threading.Thread t = new System.Threading.Thread(delegate () {
                 System.Threading.Thread.Sleep(1000);
 
-                RunOnUiThread((System.Action)(() => {
+                RunOnUiThread(() => {
                     WebService wCust = new WebService();
                     DataTable CustomerDS;
 
@@ -142,24 +141,24 @@ namespace NorraNix
 
                     // A blank Name is treated as "no record". All fields then stay empty and the
                     // spinners fall back to their first entry.
-                    if (CustomerDS.getRowValue(0,"Name").ToString() != "")
+                    if (CustomerDS.getRowValue(0,"Name") != "")
                     {
-                        Name = (CustomerDS.getRowValue(0, "Name")).ToString();
-                        Address1 = (CustomerDS.getRowValue(0, "Address1")).ToString();
-                        Address2 = (CustomerDS.getRowValue(0, "Address2")).ToString();
-                        Email = (CustomerDS.getRowValue(0, "Email")).ToString();
-                        Area = (CustomerDS.getRowValue(0, "Area")).ToString();
-                        City = (CustomerDS.getRowValue(0, "City")).ToString();
-                        Province = (CustomerDS.getRowValue(0, "Province")).ToString();
-                        PostalCode = (CustomerDS.getRowValue(0, "PostalCode")).ToString();
-                        Language = (CustomerDS.getRowValue(0, "Language")).ToString();
+                        Name = CustomerDS.getRowValue(0, "Name");
+                        Address1 = CustomerDS.getRowValue(0, "Address1");
+                        Address2 = CustomerDS.getRowValue(0, "Address2");
+                        Email = CustomerDS.getRowValue(0, "Email");
+                        Area = CustomerDS.getRowValue(0, "Area");
+                        City = CustomerDS.getRowValue(0, "City");
+                        Province = CustomerDS.getRowValue(0, "Province");
+                        PostalCode = CustomerDS.getRowValue(0, "PostalCode");
+                        Language = CustomerDS.getRowValue(0, "Language");
                         // Payment method is never taken from the record. The payment spinner
                         // therefore starts on its first item unless the list itself holds an empty
                         // string.
                         PaymentMethod = "";
-                        AlternateNumber = (CustomerDS.getRowValue(0, "AddTelephone")).ToString();
-                        CellPhone = (CustomerDS.getRowValue(0, "Telephone")).ToString();
-                        IDNumber = (CustomerDS.getRowValue(0, "IDNumber")).ToString();
+                        AlternateNumber = CustomerDS.getRowValue(0, "AddTelephone");
+                        CellPhone = CustomerDS.getRowValue(0, "Telephone");
+                        IDNumber = CustomerDS.getRowValue(0, "IDNumber");
                     }
 
                     // The service returns two-letter province codes. They are mapped to the exact
@@ -356,9 +355,9 @@ namespace NorraNix
                                                 // details change.
                                                 OrderIntent.PutExtra("DetailsUpdated", true);
 
-                                                RunOnUiThread((System.Action)(() => {
+                                                RunOnUiThread(() => {
                                                     StartActivity(OrderIntent);
-                                                    }));
+                                                    });
                                   });
                                 }
                                 else { alert.SetPositiveButton("OK", delegate { LoadTopData(); }); }
@@ -384,7 +383,7 @@ namespace NorraNix
                     };
                     // Dismissed only after all the views and handlers have been set up.
                     mDialog.Dismiss();
-                }));
+                });
             });
             t.Start();
         }
@@ -486,7 +485,7 @@ namespace NorraNix
                 {
                     for (int i = 0; i < iDataRows; i++)
                     {
-                        showPaymentArray[i] = (dBeanResults.getRowValue(i, "PaymentMethod")).ToString();
+                        showPaymentArray[i] = dBeanResults.getRowValue(i, "PaymentMethod");
                     }
                 }
                 else
@@ -540,7 +539,6 @@ namespace NorraNix
             try
             {
                 ISharedPreferences mPrefs2 = PreferenceManager.GetDefaultSharedPreferences(ApplicationContext);
-                ISharedPreferencesEditor editor = mPrefs2.Edit();
                 sCustomerCode = mPrefs2.GetString("CustomerCode", "");
                 sUserName = mPrefs2.GetString("CellNumber", "");
                 sCustomerName = mPrefs2.GetString("CustomerName", "");
@@ -652,10 +650,10 @@ namespace NorraNix
 
         public void CheckMessages()
         {
-            ImageButton overviewbBnnouncement = FindViewById<ImageButton>(Resource.Id.btnOverviewAnnouncement);
+            ImageButton btnOverviewAnnouncement = FindViewById<ImageButton>(Resource.Id.btnOverviewAnnouncement);
             cMessageHelper MsgHelper = new cMessageHelper();
 
-            MsgHelper.DisplayMessages(overviewbBnnouncement, ApplicationContext, bAnnouncementRead, sReadRow, sCustomerCode);
+            MsgHelper.DisplayMessages(btnOverviewAnnouncement, ApplicationContext, bAnnouncementRead, sReadRow, sCustomerCode);
         }
 
         string GetReadAnnouncementsDTO()
@@ -733,16 +731,16 @@ namespace NorraNix
                     // Preferences are written before the new screen starts, because its OnCreate
                     // reads CustomerCode from them.
                     editor.PutString("CustomerCode", item.SubCustomerCode);
-                    editor.PutString("CustomerName", item.SubCustomerName.ToString());
-                    editor.PutString("AllowOrderFunction", item.AllowOrderFunction.ToString());
+                    editor.PutString("CustomerName", item.SubCustomerName);
+                    editor.PutString("AllowOrderFunction", item.AllowOrderFunction);
                     editor.Apply();
 
-                    RunOnUiThread((System.Action)(() => {
+                    RunOnUiThread(() => {
                         StartActivity(AccountIntent);
-                    }));
-                    RunOnUiThread((System.Action)(() => {
+                    });
+                    RunOnUiThread(() => {
                         mDialog.Dismiss();
-                    }));
+                    });
                 });
                 t.Start();
             }
@@ -773,8 +771,8 @@ namespace NorraNix
 
                 case (Resource.Id.topUpMenu):
                     {
-                        Intent TopUpMenu = new Intent(this, typeof(ActTopUpOrder));
-                        StartActivity(TopUpMenu);
+                        Intent TopUpIntent = new Intent(this, typeof(ActTopUpOrder));
+                        StartActivity(TopUpIntent);
                         return true;
                     }
 
@@ -828,8 +826,8 @@ namespace NorraNix
                     }
                 case (Resource.Id.announcementMenu):
                     {
-                        Intent StatsIntent = new Intent(this, typeof(ActAnnouncements));
-                        StartActivity(StatsIntent);
+                        Intent AnnouncementsIntent = new Intent(this, typeof(ActAnnouncements));
+                        StartActivity(AnnouncementsIntent);
                         return true;
                     }
                 case (Resource.Id.aboutMenu):

@@ -318,8 +318,8 @@ namespace NorraNix
                     // Cell number and star rating are not rewritten, so the new screen still shows
                     // the previous account's values for them.
                     editor.PutString("CustomerCode", item.SubCustomerCode);
-                    editor.PutString("CustomerName", item.SubCustomerName.ToString());
-                    editor.PutString("AllowOrderFunction", item.AllowOrderFunction.ToString());
+                    editor.PutString("CustomerName", item.SubCustomerName);
+                    editor.PutString("AllowOrderFunction", item.AllowOrderFunction);
                     editor.Apply();
 
                     RunOnUiThread(() =>

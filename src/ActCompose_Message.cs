@@ -57,14 +57,14 @@ namespace NorraNix
                 sReadRow = prefs.GetString("ReadRow", "0");
                 bAnnouncementRead = prefs.GetBoolean("AnnouncementRead", false);
 
-                TextView txtCustomerCode = FindViewById<TextView>(Resource.Id.lblUserName);
+                TextView txtUserName = FindViewById<TextView>(Resource.Id.lblUserName);
                 TextView txtCustomerName = FindViewById<TextView>(Resource.Id.lblCustomerName);
                 TextView txtCustomerNumber = FindViewById<TextView>(Resource.Id.lblCustomerNumber);
 
                 // The label named lblUserName shows the cell number and lblCustomerNumber shows
                 // the customer code; the ids and the values are crossed on purpose of layout, so
                 // keep the pairing when renaming.
-                txtCustomerCode.Text = sUserName;
+                txtUserName.Text = sUserName;
                 txtCustomerName.Text = sCustomerName;
                 txtCustomerNumber.Text = sCustomerCode;
 
@@ -110,7 +110,6 @@ namespace NorraNix
                 var adapter = new ArrayAdapter<string>(this, Resource.Layout.support_simple_spinner_dropdown_item, Resource.Id.txtMsgTypeTitle, arr);
                 spnMessageType.Adapter = adapter;
 
-                EditText txtComposeMessage = FindViewById<EditText>(Resource.Id.txtComposeMessage);
 
                 ImageButton showPopupMenu = FindViewById<ImageButton>(Resource.Id.menu);
                 showPopupMenu.Click += (s, arg) =>
@@ -240,7 +239,6 @@ namespace NorraNix
             try
             {
                 ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(this.ApplicationContext);
-                var editor = prefs.Edit();
 
                 // This local shadows the field and is read fresh from preferences at click time.
                 string sCustomerCode = prefs.GetString("CustomerCode", "");
@@ -413,8 +411,8 @@ namespace NorraNix
 
                     Intent Compose_MessageIntent = new Intent(this, typeof(ActCompose_Message));
                     editor.PutString("CustomerCode", oSubAccountItem.SubCustomerCode);
-                    editor.PutString("CustomerName", oSubAccountItem.SubCustomerName.ToString());
-                    editor.PutString("AllowOrderFunction", oSubAccountItem.AllowOrderFunction.ToString());
+                    editor.PutString("CustomerName", oSubAccountItem.SubCustomerName);
+                    editor.PutString("AllowOrderFunction", oSubAccountItem.AllowOrderFunction);
                     // Apply is asynchronous, but the in-memory preferences already hold the new
                     // values, so the restarted screen reads the new account.
                     editor.Apply();
@@ -512,8 +510,8 @@ namespace NorraNix
             switch (item.ItemId)
             {
                 case Resource.Id.menu_performance:
-                    Intent AnnouncementsIntent = new Intent(this, typeof(ActPerformanceResults));
-                    this.StartActivity(AnnouncementsIntent);
+                    Intent ResultsIntent = new Intent(this, typeof(ActPerformanceResults));
+                    this.StartActivity(ResultsIntent);
                     return true;
                 case Resource.Id.menu_new_order:
                     Intent NewOrderIntent = new Intent(this, typeof(ActOrder_New));
@@ -524,8 +522,8 @@ namespace NorraNix
                     this.StartActivity(TopUpIntent);
                     return true;
                 case Resource.Id.menu_orderstatus:
-                    Intent intenta = new Intent(this, typeof(ActOrderStatuses));
-                    this.StartActivity(intenta);
+                    Intent OrderStatusIntent = new Intent(this, typeof(ActOrderStatuses));
+                    this.StartActivity(OrderStatusIntent);
                     return true;
                 case Resource.Id.menu_account:
                     Intent AccountIntent = new Intent(this, typeof(ActAccount));
@@ -560,8 +558,8 @@ namespace NorraNix
                     this.StartActivity(TrainingIntent);
                     return true;
                 case Resource.Id.menu_Announcements:
-                    Intent AnnouncementsIntent1 = new Intent(this, typeof(ActAnnouncements));
-                    this.StartActivity(AnnouncementsIntent1);
+                    Intent AnnouncementsIntent = new Intent(this, typeof(ActAnnouncements));
+                    this.StartActivity(AnnouncementsIntent);
                     return true;
                 case Resource.Id.menu_About:
                     Intent AboutIntent = new Intent(this, typeof(ActAbout));

@@ -54,14 +54,14 @@ namespace NorraNix
                 sReadRow = prefs.GetString("ReadRow", "0");
                 bAnnouncementRead = prefs.GetBoolean("AnnouncementRead", false);
 
-                TextView txtCustomerCode = FindViewById<TextView>(Resource.Id.lblUserName);
+                TextView txtUserName = FindViewById<TextView>(Resource.Id.lblUserName);
                 TextView txtCustomerName = FindViewById<TextView>(Resource.Id.lblCustomerName);
                 TextView txtCustomerNumber = FindViewById<TextView>(Resource.Id.lblCustomerNumber);
                 ImageButton imgAccounts2 = FindViewById<ImageButton>(Resource.Id.imgAccounts);
 
                 // Same crossed labelling as the other screens: lblUserName shows the cell number
                 // and lblCustomerNumber shows the customer code.
-                txtCustomerCode.Text = sUserName;
+                txtUserName.Text = sUserName;
                 txtCustomerName.Text = sCustomerName;
                 txtCustomerNumber.Text = sCustomerCode;
 
@@ -240,8 +240,8 @@ namespace NorraNix
 
                     Intent ContactUsIntent = new Intent(this, typeof(ActContact_Us));
                     editor.PutString("CustomerCode", oSubAccountItem.SubCustomerCode);
-                    editor.PutString("CustomerName", oSubAccountItem.SubCustomerName.ToString());
-                    editor.PutString("AllowOrderFunction", oSubAccountItem.AllowOrderFunction.ToString());
+                    editor.PutString("CustomerName", oSubAccountItem.SubCustomerName);
+                    editor.PutString("AllowOrderFunction", oSubAccountItem.AllowOrderFunction);
                     // Apply writes to the in-memory preferences at once, so the new screen already
                     // sees the new account.
                     editor.Apply();
@@ -277,8 +277,8 @@ namespace NorraNix
             switch (item.ItemId)
             {
                 case Resource.Id.menu_performance:
-                    Intent AnnouncementsIntent = new Intent(this, typeof(ActPerformanceResults));
-                    this.StartActivity(AnnouncementsIntent);
+                    Intent ResultsIntent = new Intent(this, typeof(ActPerformanceResults));
+                    this.StartActivity(ResultsIntent);
                     return true;
                 case Resource.Id.menu_new_order:
                     Intent NewOrderIntent = new Intent(this, typeof(ActOrder_New));
@@ -289,8 +289,8 @@ namespace NorraNix
                     this.StartActivity(TopUpIntent);
                     return true;
                 case Resource.Id.menu_orderstatus:
-                    Intent intenta = new Intent(this, typeof(ActOrderStatuses));
-                    this.StartActivity(intenta);
+                    Intent OrderStatusIntent = new Intent(this, typeof(ActOrderStatuses));
+                    this.StartActivity(OrderStatusIntent);
                     return true;
                 case Resource.Id.menu_account:
                     Intent AccountIntent = new Intent(this, typeof(ActAccount));
@@ -324,8 +324,8 @@ namespace NorraNix
                     this.StartActivity(TrainingIntent);
                     return true;
                 case Resource.Id.menu_Announcements:
-                    Intent AnnouncementsIntent1 = new Intent(this, typeof(ActAnnouncements));
-                    this.StartActivity(AnnouncementsIntent1);
+                    Intent AnnouncementsIntent = new Intent(this, typeof(ActAnnouncements));
+                    this.StartActivity(AnnouncementsIntent);
                     return true;
                 case Resource.Id.menu_About:
                     Intent AboutIntent = new Intent(this, typeof(ActAbout));

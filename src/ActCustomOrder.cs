@@ -33,13 +33,13 @@ namespace NorraNix
             sUserName = prefs.GetString("CellNumber", "");
             String sCustomerName = prefs.GetString("CustomerName", "");
 
-            TextView txtCustomerCode = FindViewById<TextView>(Resource.Id.lblUserName);
+            TextView txtUserName = FindViewById<TextView>(Resource.Id.lblUserName);
             TextView txtCustomerName = FindViewById<TextView>(Resource.Id.lblCustomerName);
             TextView txtCustomerNumber = FindViewById<TextView>(Resource.Id.lblCustomerNumber);
 
             // The cell number goes in lblUserName and the customer code in lblCustomerNumber,
             // matching the other screens.
-            txtCustomerCode.Text = sUserName;
+            txtUserName.Text = sUserName;
             txtCustomerName.Text = sCustomerName;
             txtCustomerNumber.Text = sCustomerCode;
 

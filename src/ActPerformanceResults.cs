@@ -184,22 +184,22 @@ namespace NorraNix
 
                     listRateOurServiceAdapter = new RateOurServiceAdapter(this);
 
-                    btnRateOurService.Click += (object e, EventArgs s) =>
+                    btnRateOurService.Click += (object s, EventArgs e) =>
                     {
                         AlertDialog.Builder alert = new AlertDialog.Builder(this);
 
                         LayoutInflater inflater = (LayoutInflater)GetSystemService(Context.LayoutInflaterService);
-                        var convertView = inflater.Inflate(Resource.Layout.RateOurServices, null);
+                        var dialogView = inflater.Inflate(Resource.Layout.RateOurServices, null);
 
-                        alert.SetView(convertView);
+                        alert.SetView(dialogView);
                         alert.SetIcon(Resource.Drawable.view_information_Grey_48);
                         alert.SetTitle("Rate Our Service");
 
                         alert.SetPositiveButton("Submit", (s1, e1) =>
                         {
 
-                            RatingBar Rating = convertView.FindViewById<RatingBar>(Resource.Id.ratingBar);
-                            TextView txtComment = convertView.FindViewById<TextView>(Resource.Id.txtComment);
+                            RatingBar Rating = dialogView.FindViewById<RatingBar>(Resource.Id.ratingBar);
+                            TextView txtComment = dialogView.FindViewById<TextView>(Resource.Id.txtComment);
                             WebService ws = new WebService();
 
                             // RatingBar.Rating is a float, so 4 stars is sent as "4" and 3.5 as
@@ -216,7 +216,6 @@ namespace NorraNix
                                 // message with row number 129. The text is escaped first, e.g.
                                 // "a<b" becomes "a&lt;b".
                                 ws.CallService(GetDTOAppend(getXMLString("Comment:" + txtComment.Text + ". Rating:" + Rating.Rating.ToString()), "Call Center", sCustomerCode, 129));
-                                string g = dtRating.getRowValue(0, 0).ToString();
                             }
 
                         });
@@ -548,8 +547,8 @@ namespace NorraNix
 
                 alert.SetPositiveButton("Yes", (s, e1) =>
                 {
-                    Intent NewRegIntent = new Intent(this, typeof(ActChangePassword));
-                    StartActivity(NewRegIntent);
+                    Intent ChangePasswordIntent = new Intent(this, typeof(ActChangePassword));
+                    StartActivity(ChangePasswordIntent);
                 });
 
                 alert.SetNegativeButton("No", (s, e1) =>
@@ -557,7 +556,7 @@ namespace NorraNix
                     WebService ws = new WebService();
                     // Choosing "No" still calls the service with RESETLOGIN. The reply is read but
                     // not acted on.
-                    string doo = ws.CallService(Get_No_DTO(sCellNumber, sCustomerCode)).getRowValue(0, 0);
+                    string reply = ws.CallService(Get_No_DTO(sCellNumber, sCustomerCode)).getRowValue(0, 0);
                 });
 
                 alert.Create().Show();
@@ -771,8 +770,8 @@ namespace NorraNix
                     }
                 case Resource.Id.mnuRAMTracking:
                     {
-                        Intent ActOrderHistory = new Intent(this, typeof(ActRAM_Tracking));
-                        StartActivity(ActOrderHistory);
+                        Intent ActRAMTracking = new Intent(this, typeof(ActRAM_Tracking));
+                        StartActivity(ActRAMTracking);
                         return true;
                     }
                 case Resource.Id.mnuAccount:

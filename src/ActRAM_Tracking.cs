@@ -127,7 +127,7 @@ namespace NorraNix
                 popupMenu.Show();
             };
 
-            var showPopupMenu1 = FindViewById<ImageButton>(Resource.Id.mnuSubAccounts);
+            var btnSubAccounts = FindViewById<ImageButton>(Resource.Id.mnuSubAccounts);
             // The adapter is built once and reused each time the linked-accounts dialog opens.
             // listView2_ItemClick reads the selected row from this same instance.
             listSubAccountAdapter = new SubAccountsAdapter(this);
@@ -136,22 +136,22 @@ namespace NorraNix
             // from the layout rather than left inert.
             if (listSubAccountAdapter.Count < 2)
             {
-                showPopupMenu1.Visibility = ViewStates.Gone;
+                btnSubAccounts.Visibility = ViewStates.Gone;
             }
             else
             {
-                showPopupMenu1.Click += (s3, arg) =>
+                btnSubAccounts.Click += (s3, arg) =>
                 {
                     AlertDialog.Builder alert = new AlertDialog.Builder(this);
 
                     // A fresh list view is inflated on each open, so the item-click handler is
                     // attached once per dialog.
-                    View viewMacro = ((LayoutInflater)this.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.AccountListView, null);
-                    alert.SetView(viewMacro);
+                    View view = ((LayoutInflater)this.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.AccountListView, null);
+                    alert.SetView(view);
                     alert.SetIcon(Resource.Drawable.icon3);
                     alert.SetTitle("Linked Accounts");
 
-                    ListView listView2 = viewMacro.FindViewById<ListView>(Resource.Id.listViewAccount);
+                    ListView listView2 = view.FindViewById<ListView>(Resource.Id.listViewAccount);
                     listView2.Adapter = listSubAccountAdapter;
                     listView2.ItemClick += listView2_ItemClick;
 
@@ -252,15 +252,15 @@ namespace NorraNix
                                 table.Visibility = ViewStates.Visible;
                             }
 
-                            TextView txtNoOption = FindViewById<TextView>(Resource.Id.txtNoRAMLogic);
+                            TextView txtNoRAMLogic = FindViewById<TextView>(Resource.Id.txtNoRAMLogic);
                         
                             if (listAdapter.Count < 1)
                             {
-                                txtNoOption.Visibility = ViewStates.Visible;
+                                txtNoRAMLogic.Visibility = ViewStates.Visible;
                             }
                             else
                             {
-                                txtNoOption.Visibility = ViewStates.Gone;
+                                txtNoRAMLogic.Visibility = ViewStates.Gone;
                             }
                         });
                     }
@@ -313,8 +313,8 @@ namespace NorraNix
                     // extra. The preference write below is what actually changes the account.
                     RAMTracking_Intent.PutExtra("CustomerCode", item.SubCustomerCode);
                     editor.PutString("CustomerCode", item.SubCustomerCode);
-                    editor.PutString("CustomerName", item.SubCustomerName.ToString());
-                    editor.PutString("AllowOrderFunction", item.AllowOrderFunction.ToString());
+                    editor.PutString("CustomerName", item.SubCustomerName);
+                    editor.PutString("AllowOrderFunction", item.AllowOrderFunction);
                     // Apply updates the in-memory preferences immediately and writes to disk
                     // later, so the activity started next already sees the new values.
                     editor.Apply();
@@ -388,7 +388,7 @@ namespace NorraNix
             {
                 if (dt.getRowValue(0, 0) != "NO DATA")
                 {
-                    sRef = dt.getRowValue(0, "CustomerRequestID").ToString();
+                    sRef = dt.getRowValue(0, "CustomerRequestID");
                 }
             }
 

@@ -41,16 +41,15 @@ namespace NorraNix
             try
             {
                 ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(Application.Context);
-                ISharedPreferencesEditor editor = prefs.Edit();
                 bLoggedIn = prefs.GetBoolean("LoggedIn", false);
                 // All three checks must pass to show the menu; a stale "LoggedIn" flag with an
                 // empty or null session key still sends the user back to login.
                 if (bLoggedIn == false || Common.SessionKey == "" || Common.SessionKey == null)
                 {
-                    Intent RegisterUserIntent = new Intent(this, typeof(ActMainActivity));
+                    Intent LoginIntent = new Intent(this, typeof(ActMainActivity));
                     // This activity is not finished here, so it stays on the back stack behind the
                     // login screen.
-                    this.StartActivity (RegisterUserIntent);  
+                    this.StartActivity (LoginIntent);  
                 }
                 else
                 {
@@ -373,8 +372,8 @@ namespace NorraNix
                     System.Threading.Thread.Sleep (1000);
                     Intent SmartRICAIntent = new Intent (this, typeof(ActSmartRICA));
                     editor.PutString ("CustomerCode", item.SubCustomerCode);
-                    editor.PutString ("CustomerName", item.SubCustomerName.ToString());
-                    editor.PutString ("AllowOrderFunction", item.AllowOrderFunction.ToString());
+                    editor.PutString ("CustomerName", item.SubCustomerName);
+                    editor.PutString ("AllowOrderFunction", item.AllowOrderFunction);
                     // Applied before the new activity starts, so its OnCreate reads the new
                     // account's values. Apply is asynchronous but updates the in-memory
                     // preferences at once.
